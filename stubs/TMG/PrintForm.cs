@@ -1,0 +1,56 @@
+// Stand-in for the third-party form printer: prints the header container and then an image of
+// the body container, scaled to the page width, with the borders asked for.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Windows.Forms;
+
+namespace TMGDevelopment.Windows.Forms
+{
+    [Flags]
+    public enum PageElement { None = 0, Top = 1, Right = 2, Bottom = 4, Left = 8, TopRight = Top | Right, BottomLeft = Bottom | Left }
+
+    public class PrintForm : PrintDocument
+    {
+        public PrintForm() { }
+
+        public PrintForm(IContainer container)
+        {
+            container.Add(this);
+        }
+
+        public Control BodyContainer { get; set; }
+
+        public Control HeaderContainer { get; set; }
+
+        public PageElement PrintBorders { get; set; }
+
+        protected override void OnPrintPage(PrintPageEventArgs e)
+        {
+            Rectangle bounds = e.MarginBounds;
+            int top = bounds.Top;
+            foreach (Control part in new[] { HeaderContainer, BodyContainer })
+            {
+                if (part == null || part.Width == 0 || part.Height == 0)
+                    continue;
+                using (var image = new Bitmap(part.Width, part.Height))
+                {
+                    part.DrawToBitmap(image, new Rectangle(0, 0, part.Width, part.Height));
+                    float scale = Math.Min(1f, (float)bounds.Width / part.Width);
+                    int height = (int)(part.Height * scale);
+                    e.Graphics.DrawImage(image, bounds.Left, top, part.Width * scale, height);
+                    top += height + 10;
+                }
+            }
+            Rectangle page = e.PageBounds;
+            page.Width -= 1; page.Height -= 1;
+            if ((PrintBorders & PageElement.Top) != 0) e.Graphics.DrawLine(Pens.Black, page.Left, page.Top, page.Right, page.Top);
+            if ((PrintBorders & PageElement.Right) != 0) e.Graphics.DrawLine(Pens.Black, page.Right, page.Top, page.Right, page.Bottom);
+            if ((PrintBorders & PageElement.Bottom) != 0) e.Graphics.DrawLine(Pens.Black, page.Left, page.Bottom, page.Right, page.Bottom);
+            if ((PrintBorders & PageElement.Left) != 0) e.Graphics.DrawLine(Pens.Black, page.Left, page.Top, page.Left, page.Bottom);
+            e.HasMorePages = false;
+            base.OnPrintPage(e);
+        }
+    }
+}
