@@ -58,6 +58,7 @@ namespace ZenvaRex
             Controls.Add(_pageList);
             Controls.Add(toolbar);
             _restore.Enabled = _restorers.Count > 0;
+            _print.Enabled = _refresh.Enabled = _help.Enabled = false;
             if (_titles.Count > 0)
                 _pageList.SelectedIndex = 0;
         }
