@@ -14,6 +14,7 @@ using Com.HP.App.HPFaxUtilities;
 using Com.HP.App.HPToolkit;
 using Com.HP.App.HPToolkit.HPDevice;
 using Com.HP.App.HPTools;
+using HPDebug = Com.HP.App.HPTools.HPDebug;
 
 #endregion
 

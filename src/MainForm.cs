@@ -40,8 +40,10 @@ namespace ZenvaRex
             startupModules["FaxReceiveSettings"] = new FaxReceiveSettingsModule();
             Device["ViewProcessor"] = new ViewProcessor(strings, valueList, startupModules);
             Device["XmlObjectManager"] = new XmlObjectManager(Device);
+            Device["enableNetworkReceiveToPC"] = Device.GetFlag("EnableNetworkReceiveToPC");
 
             // The pages, in the order listed.
+            AddPage("res_pos_fax_tasks_title", () => new FaxTasksControl(Device, ((ViewProcessor)Device["ViewProcessor"]).StartupModules));
 
             Text = strings.GetString("res_HP_ToolboxFX") + " - " + Device.ModelName;
             ClientSize = new Size(980, 640);
