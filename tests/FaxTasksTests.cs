@@ -1,0 +1,272 @@
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Text;
+using System.Windows.Forms;
+using Com.HP.App.HPAppTools;
+using Com.HP.App.HPFaxUtilities;
+using TMGDevelopment.Windows.Forms;
+using Xunit;
+
+namespace ZenvaRex.Tests
+{
+    public class FaxTasksTests
+    {
+        private static T Get<T>(object owner, string field)
+        {
+            return TestHost.Get<T>(owner, field);
+        }
+
+        private static FaxTasksControl Open(TestHost host)
+        {
+            return host.Main.ShowPage<FaxTasksControl>();
+        }
+
+        /// <summary>Starts the program again on the host's device and shows the page, which
+        /// reads the receive mode as it is built.</summary>
+        private static FaxTasksControl Restart(TestHost host, FaxReceiveSettings stored, out MainForm main)
+        {
+            host.Device.Save(stored);
+            main = new MainForm(host.StateFolder);
+            main.Show();
+            return main.ShowPage<FaxTasksControl>();
+        }
+
+        private static void Click(object owner, string button)
+        {
+            Get<Button>(owner, button).PerformClick();
+        }
+
+        private static void SetForward(FaxTasksControl page, string number)
+        {
+            Get<RadioButton>(page, "rbFaxForward").PerformClick();
+            Get<TextBox>(page, "txtFaxForwardNumber").Text = number;
+        }
+
+        private static string Text(string key)
+        {
+            return ErrorManager.Strings.GetString(key);
+        }
+
+        [Fact]
+        public void ShowsStoredReceiveMode()
+        {
+            using (var host = new TestHost())
+            {
+                MainForm main;
+                FaxTasksControl page = Restart(host, new FaxReceiveSettings { DisplayMsgWhenFaxPrinted = true }, out main);
+                using (main)
+                {
+                    Assert.True(Get<RadioButton>(page, "rbPrintFaxes").Checked);
+                    Assert.True(Get<CheckBox>(page, "chkPrintMessage").Checked);
+                    Assert.False(Get<TextBox>(page, "txtFaxForwardNumber").Enabled);
+                    Assert.False(Get<Button>(page, "applyButton").Enabled);
+                }
+
+                string me = AppUtilities.ComputerName + "_" + host.Device.PortName;
+                page = Restart(host, new FaxReceiveSettings { ReceiveToPC = true, MasterHostID = me, DisplayMsgWhenFaxUploaded = true }, out main);
+                using (main)
+                {
+                    Assert.True(Get<RadioButton>(page, "rbReceiveFaxes").Checked);
+                    Assert.True(Get<CheckBox>(page, "chkReceiveFaxMessage").Checked);
+                    Assert.True(Get<RadioButton>(page, "rbFaxForward").Enabled);
+                }
+
+                page = Restart(host, new FaxReceiveSettings { FaxForward = true, FaxForwardNumber = "555 0100" }, out main);
+                using (main)
+                {
+                    Assert.True(Get<RadioButton>(page, "rbFaxForward").Checked);
+                    Assert.Equal("555 0100", Get<TextBox>(page, "txtFaxForwardNumber").Text);
+                    Assert.False(Get<CheckBox>(page, "chkReceiveFaxMessage").Enabled);
+                    Assert.False(Get<Button>(page, "applyButton").Enabled);
+                }
+            }
+        }
+
+        [Fact]
+        public void AnotherHostReceivingLocksThePage()
+        {
+            using (var host = new TestHost())
+            {
+                MainForm main;
+                FaxTasksControl page = Restart(host, new FaxReceiveSettings { ReceiveToPC = true, MasterHostID = "OTHERPC_NET001" }, out main);
+                using (main)
+                {
+                    Assert.True(Get<RadioButton>(page, "rbReceiveFaxes").Checked);
+                    foreach (string name in new[] { "rbPrintFaxes", "chkPrintMessage", "rbReceiveFaxes", "chkReceiveFaxMessage", "rbFaxForward", "txtFaxForwardNumber" })
+                        Assert.False(Get<Control>(page, name).Enabled, name);
+                }
+            }
+        }
+
+        [Fact]
+        public void NetworkReceiveToPCOffDisablesReceiveToPC()
+        {
+            using (var host = new TestHost("EnableNetworkReceiveToPC=false"))
+            {
+                FaxTasksControl page = Open(host);
+                Assert.False(Get<RadioButton>(page, "rbReceiveFaxes").Enabled);
+                Assert.True(Get<RadioButton>(page, "rbFaxForward").Enabled);
+            }
+        }
+
+        [Theory]
+        [InlineData("FaxEnabled=false", 700)]
+        [InlineData("Connected=false", 904)]
+        public void DeviceErrorShownOnStart(string setting, int code)
+        {
+            TestHost host = null;
+            FaxTasksControl page = null;
+            var shown = TestHost.Modal(() => { host = new TestHost(setting); page = Open(host); }, TestHost.Press(DialogResult.OK));
+            using (host)
+            {
+                Assert.Equal(new[] { ErrorManager.GetErrorText(code) }, shown);
+                Assert.Equal(code.ToString(), page.RetrieveError());
+            }
+        }
+
+        [Fact]
+        public void ApplyWritesEachModeAndRefreshShowsIt()
+        {
+            using (var host = new TestHost())
+            {
+                FaxTasksControl page = Open(host);
+
+                SetForward(page, "(555) 0100");
+                Click(page, "applyButton");
+                FaxReceiveSettings stored = host.Stored<FaxReceiveSettings>();
+                Assert.True(stored.FaxForward);
+                Assert.Equal("(555) 0100", stored.FaxForwardNumber);
+                Assert.False(Get<Button>(page, "applyButton").Enabled);
+
+                // An unsaved choice is dropped by a refresh, which shows the device's mode again.
+                Get<RadioButton>(page, "rbPrintFaxes").PerformClick();
+                Get<ToolStripButton>(host.Main, "_refresh").PerformClick();
+                Assert.True(Get<RadioButton>(page, "rbFaxForward").Checked);
+                Assert.Equal("(555) 0100", Get<TextBox>(page, "txtFaxForwardNumber").Text);
+
+                Get<RadioButton>(page, "rbReceiveFaxes").PerformClick();
+                Get<CheckBox>(page, "chkReceiveFaxMessage").Checked = true;
+                Click(page, "applyButton");
+                stored = host.Stored<FaxReceiveSettings>();
+                Assert.True(stored.ReceiveToPC && stored.DisplayMsgWhenFaxUploaded && !stored.FaxForward);
+                Assert.Equal(AppUtilities.ComputerName + "_NET001", stored.MasterHostID);
+
+                Get<RadioButton>(page, "rbPrintFaxes").PerformClick();
+                Get<CheckBox>(page, "chkPrintMessage").Checked = true;
+                Click(page, "applyButton");
+                stored = host.Stored<FaxReceiveSettings>();
+                Assert.True(stored.DisplayMsgWhenFaxPrinted && !stored.ReceiveToPC && !stored.FaxForward);
+
+                Get<ToolStripButton>(host.Main, "_refresh").PerformClick();
+                Assert.True(Get<RadioButton>(page, "rbPrintFaxes").Checked);
+                Assert.True(Get<CheckBox>(page, "chkPrintMessage").Checked);
+                Assert.False(Get<CheckBox>(page, "chkReceiveFaxMessage").Checked);
+            }
+        }
+
+        [Theory]
+        [InlineData("")]
+        [InlineData("555-CALL")]
+        public void ForwardNumberRefused(string number)
+        {
+            using (var host = new TestHost())
+            {
+                FaxTasksControl page = Open(host);
+                SetForward(page, number);
+                var shown = TestHost.Modal(() => Click(page, "applyButton"), TestHost.Press(DialogResult.OK));
+                Assert.Equal(new[] { Text("res_err_invFaxNum2") }, shown);
+                Assert.False(host.Stored<FaxReceiveSettings>().FaxForward);
+                Assert.True(Get<Button>(page, "applyButton").Enabled);
+            }
+        }
+
+        private static System.Action<Form> Password(string password)
+        {
+            return form =>
+            {
+                ((HPLaserJet.PasswordForm)form).Password = password;
+                form.DialogResult = DialogResult.OK;
+            };
+        }
+
+        [Fact]
+        public void PasswordAskedUntilRight()
+        {
+            using (var host = new TestHost("AdminPassword=secret"))
+            {
+                FaxTasksControl page = Open(host);
+                SetForward(page, "5550100");
+                var shown = TestHost.Modal(() => Click(page, "applyButton"),
+                    Password("wrong"), TestHost.Press(DialogResult.OK), Password("secret"));
+                Assert.Equal(new[] { host.Device.ModelName, Text("res_invalid_pw_entry"), host.Device.ModelName }, shown);
+                Assert.Equal("5550100", host.Stored<FaxReceiveSettings>().FaxForwardNumber);
+                Assert.False(Get<Button>(page, "applyButton").Enabled);
+            }
+        }
+
+        [Fact]
+        public void PasswordCancelLeavesDeviceUnchanged()
+        {
+            using (var host = new TestHost("AdminPassword=secret"))
+            {
+                FaxTasksControl page = Open(host);
+                SetForward(page, "5550100");
+                TestHost.Modal(() => Click(page, "applyButton"), TestHost.Press(DialogResult.Cancel));
+                Assert.False(host.Stored<FaxReceiveSettings>().FaxForward);
+                Assert.True(Get<Button>(page, "applyButton").Enabled);
+            }
+        }
+
+        [Fact]
+        public void PrintsThePage()
+        {
+            using (var host = new TestHost())
+            {
+                FaxTasksControl page = Open(host);
+                int pages = 0;
+                Get<PrintForm>(page, "printForm").PrintPage += (s, e) => pages++;
+                TestHost.Modal(() => Get<ToolStripButton>(host.Main, "_print").PerformClick(), TestHost.Press(DialogResult.OK));
+                Assert.Equal(1, pages);
+            }
+        }
+
+        private class Log : TraceListener
+        {
+            public readonly StringBuilder Text = new StringBuilder();
+            public override void Write(string message) { Text.Append(message); }
+            public override void WriteLine(string message) { Text.AppendLine(message); }
+        }
+
+        [Fact]
+        public void HelpOpensTheFaxTasksTopic()
+        {
+            using (var host = new TestHost())
+            {
+                Open(host);
+                var log = new Log();
+                Trace.Listeners.Add(log);
+                try { Get<ToolStripButton>(host.Main, "_help").PerformClick(); }
+                finally { Trace.Listeners.Remove(log); }
+                Assert.Contains("Help topic FaxTasks: 1007", log.Text.ToString());
+            }
+        }
+
+        [Fact]
+        public void UnsavedChangesPromptOnLeaving()
+        {
+            using (var host = new TestHost())
+            {
+                IPageSwitch page = Open(host);
+                Assert.True(page.SwitchToNextPage());
+
+                SetForward((FaxTasksControl)page, "5550100");
+                bool leave = true;
+                var shown = TestHost.Modal(() => leave = page.SwitchToNextPage(), TestHost.Press(DialogResult.No));
+                Assert.Equal(new[] { Text("res_page_changes_not_saved") }, shown);
+                Assert.False(leave);
+                TestHost.Modal(() => leave = page.SwitchToNextPage(), TestHost.Press(DialogResult.Yes));
+                Assert.True(leave);
+            }
+        }
+    }
+}
