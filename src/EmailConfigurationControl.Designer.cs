@@ -1,3 +1,4 @@
+using HPAppTools = Com.HP.App.HPAppTools;
 namespace ZenvaRex
 {
     partial class EmailConfigurationControl

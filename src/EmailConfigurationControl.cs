@@ -4,6 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 
 using Com.HP.App.HPAppTools;
+using HPAppTools = Com.HP.App.HPAppTools;
 using Com.HP.App.HPTools.HPDebug;
 using Com.HP.HPXML.PLSXML;
 using Com.HP.App.HPToolkit.HPDevice;

@@ -13,6 +13,7 @@ using Com.HP.App.HPAppTools;
 using Com.HP.HPXML;
 using Com.HP.HPXML.PLSXML;
 using Com.HP.App.HPTools.HPDebug;
+using HPDebug = Com.HP.App.HPTools.HPDebug;
 using TMGDevelopment.Windows.Forms;
 
 namespace ZenvaRex
@@ -688,7 +689,7 @@ namespace ZenvaRex
           string name = item.SubItems[1].Text;
           
           // Empty names are skipped so that free slots never count as duplicates.
-          if (name.Equals(txtContactName.Text) && !name.Equals(""))
+          if (name.Equals(txtContactName.Text.Trim()) && !name.Equals(""))
           {
             OOVMessageBox.Show(_resourceMgr.GetString("res_HP_ToolboxFX"), _resourceMgr.GetString("res_update_email_contact_already_exists"), OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Warning);
             txtContactName.SelectAll();

@@ -42,6 +42,9 @@ namespace ZenvaRex
             Device["XmlObjectManager"] = new XmlObjectManager(Device);
 
             // The pages, in the order listed.
+            AddPage("res_email_config", () => new EmailConfigurationControl(Device));
+            AddPage("res_email_contacts", () => new EmailContactsControl(Device));
+            _restorers["EmailContacts"] = () => new EmailContactsSaveRestore();
 
             Text = strings.GetString("res_HP_ToolboxFX") + " - " + Device.ModelName;
             ClientSize = new Size(980, 640);

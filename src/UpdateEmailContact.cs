@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using Com.HP.App.HPAppTools;
 using Com.HP.App.HPToolkit;
+using HPDevice = Com.HP.App.HPToolkit.HPDevice;
 using System.Windows.Forms;
 
 namespace ZenvaRex

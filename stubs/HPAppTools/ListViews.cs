@@ -1,5 +1,7 @@
 // Stand-ins for the vendor list view controls and the list view printer.
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
@@ -16,6 +18,53 @@ namespace Com.HP.App.HPAppTools
             {
                 RightToLeft = value ? RightToLeft.Yes : RightToLeft.No;
                 RightToLeftLayout = value;
+            }
+        }
+
+        private IComparer _sorter;
+
+        /// <summary>The rows' sorter. Rows it finds equal keep the order they were added in, as
+        /// in the vendor's list view (the platform's own sort may swap them).</summary>
+        public new IComparer ListViewItemSorter
+        {
+            get { return _sorter; }
+            set
+            {
+                _sorter = value;
+                base.ListViewItemSorter = value == null ? null : new StableSorter(this, value);
+            }
+        }
+
+        private class StableSorter : IComparer
+        {
+            private readonly ListView _list;
+            private readonly IComparer _sorter;
+            private readonly Dictionary<ListViewItem, int> _added = new Dictionary<ListViewItem, int>();
+
+            public StableSorter(ListView list, IComparer sorter)
+            {
+                _list = list;
+                _sorter = sorter;
+            }
+
+            public int Compare(object x, object y)
+            {
+                int result = _sorter.Compare(x, y);
+                return result != 0 ? result : Added((ListViewItem)x).CompareTo(Added((ListViewItem)y));
+            }
+
+            /// <summary>A row's rank in the order of adding (a sort follows each add).</summary>
+            private int Added(ListViewItem item)
+            {
+                if (!_added.ContainsKey(item))
+                {
+                    for (int i = 0; i < _list.Items.Count; i++)
+                    {
+                        if (!_added.ContainsKey(_list.Items[i]))
+                            _added[_list.Items[i]] = _added.Count;
+                    }
+                }
+                return _added[item];
             }
         }
     }

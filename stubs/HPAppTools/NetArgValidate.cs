@@ -19,10 +19,13 @@ namespace Com.HP.App.HPAppTools
             return Uri.CheckHostName(name) == UriHostNameType.Dns || Uri.CheckHostName(name) == UriHostNameType.IPv4;
         }
 
-        public bool ValidateEmailAddress(string address)
+        /// <summary>0 for a valid address; 1 when it is not of the form name@domain, 2 when the
+        /// domain is not a host name.</summary>
+        public int ValidateEmailAddress(string address)
         {
-            return address != null && Regex.IsMatch(address, @"^[^@\s""<>]+@[^@\s""<>]+$")
-                && ValidateHostname(address.Substring(address.IndexOf('@') + 1));
+            if (address == null || !Regex.IsMatch(address, @"^[^@\s""<>]+@[^@\s""<>]+$"))
+                return 1;
+            return ValidateHostname(address.Substring(address.IndexOf('@') + 1)) ? 0 : 2;
         }
     }
 }
