@@ -185,9 +185,9 @@ namespace ZenvaRex
                     // A negative port makes this constructor throw ArgumentOutOfRangeException,
                     // which is shown as the argument warning.
                     SmtpClient client = new SmtpClient(_smtpServer, _port);
-                    // Sends the logged-on Windows user's credentials if the server asks for
-                    // authentication.
-                    client.UseDefaultCredentials = true;
+                    // Sends the logged-on user's credentials if the server asks for
+                    // authentication (what UseDefaultCredentials does; Mono does not support it).
+                    client.Credentials = System.Net.CredentialCache.DefaultNetworkCredentials;
 
                     DebugOutput.WriteLine("Sending an e-mail message to " + _mailToAddress, 1);
 
