@@ -69,7 +69,7 @@ namespace ZenvaRex {
 	
 		// Initializes a new instance of the ListViewPhoneBook item class.
 		public ListViewPhoneBookItemComparer(){
-			ColumnToSort = PhoneBookColumnNames.SpeedDialNumber;
+			ColumnToSort = PhoneBookColumnNames.IdNumber;
 			OrderOfSort = SortOrder.None;
 			ObjectCompare = new System.Collections.CaseInsensitiveComparer();
 		}

@@ -19,8 +19,8 @@ namespace ZenvaRex
     internal enum PhoneBookColumnNames
     {
         FaxNumber = 2,
-        Name = 1,
-        SpeedDialNumber = 0
+        ContactName = 1,
+        IdNumber = 0
     }
 
     public enum TransferPhoneBookMethod
