@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Text;
 using System.Diagnostics;
 using System.Drawing;
+using System.Drawing.Printing;
 using Com.HP.App.HPAppTools;
 using Com.HP.App.HPToolkit;
 using Com.HP.App.HPToolkit.HPDevice;

@@ -42,6 +42,9 @@ namespace ZenvaRex
             Device["XmlObjectManager"] = new XmlObjectManager(Device);
 
             // The pages, in the order listed.
+            AddPage("res_fax_block_fax_page", () => new FaxBlockCSID(Device));
+            AddPage("res_Junk_Faxes", () => new FaxJunkCSID(Device));
+            _restorers["BlockFaxes"] = () => new FaxJunkSaveRestore();
 
             Text = strings.GetString("res_HP_ToolboxFX") + " - " + Device.ModelName;
             ClientSize = new Size(980, 640);
