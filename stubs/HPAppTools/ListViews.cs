@@ -28,6 +28,10 @@ namespace Com.HP.App.HPAppTools
         private readonly string _title;
         private readonly PrintPageEventArgs _page;
 
+        /// <summary>One line per cell, trimmed to the column; not clipped, as Mono's printer
+        /// graphics drops text whose layout box it measures too small.</summary>
+        private static readonly StringFormat CellFormat = new StringFormat(StringFormatFlags.NoWrap | StringFormatFlags.NoClip) { Trimming = StringTrimming.EllipsisCharacter };
+
         /// <summary>The next row to print.</summary>
         public int rowCount;
 
@@ -82,7 +86,7 @@ namespace Com.HP.App.HPAppTools
                 {
                     ListViewItem item = _list.Items[rowCount];
                     for (int c = 0; c < columns && c < item.SubItems.Count; c++)
-                        g.DrawString(item.SubItems[c].Text, font, Brushes.Black, new RectangleF(lefts[c], y, (c + 1 < columns ? lefts[c + 1] : bounds.Right) - lefts[c], lineHeight));
+                        g.DrawString(item.SubItems[c].Text, font, Brushes.Black, new RectangleF(lefts[c], y, (c + 1 < columns ? lefts[c + 1] : bounds.Right) - lefts[c], lineHeight), CellFormat);
                     y += lineHeight;
                     rowCount++;
                 }
