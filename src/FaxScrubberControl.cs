@@ -10,6 +10,7 @@ using Com.HP.App.HPAppTools;
 using Com.HP.App.HPTools.HPDebug;
 using Com.HP.App.HPFaxUtilities;
 using Com.HP.App.HPToolkit.HPDevice;
+using HPDevice = Com.HP.App.HPToolkit.HPDevice;
 
 
 namespace ZenvaRex {
