@@ -3,7 +3,9 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace TMGDevelopment.Windows.Forms
@@ -36,7 +38,8 @@ namespace TMGDevelopment.Windows.Forms
                     continue;
                 using (var image = new Bitmap(part.Width, part.Height))
                 {
-                    part.DrawToBitmap(image, new Rectangle(0, 0, part.Width, part.Height));
+                    using (Graphics g = Graphics.FromImage(image))
+                        Paint(part, g);
                     float scale = Math.Min(1f, (float)bounds.Width / part.Width);
                     int height = (int)(part.Height * scale);
                     e.Graphics.DrawImage(image, bounds.Left, top, part.Width * scale, height);
@@ -51,6 +54,30 @@ namespace TMGDevelopment.Windows.Forms
             if ((PrintBorders & PageElement.Left) != 0) e.Graphics.DrawLine(Pens.Black, page.Left, page.Top, page.Left, page.Bottom);
             e.HasMorePages = false;
             base.OnPrintPage(e);
+        }
+
+        /// <summary>Paints the control and then its visible children inside it (Mono's DrawToBitmap
+        /// paints the control alone), with the steps the toolkit's paint message runs.</summary>
+        private static void Paint(Control part, Graphics g)
+        {
+            var args = new PaintEventArgs(g, new Rectangle(Point.Empty, part.Size));
+            foreach (string step in new[] { "OnPaintBackground", "OnPaintBackgroundInternal", "OnPaintInternal", "OnPaint" })
+            {
+                MethodInfo method = typeof(Control).GetMethod(step, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(PaintEventArgs) }, null);
+                if (method != null)
+                    method.Invoke(part, new object[] { args });
+            }
+            for (int i = part.Controls.Count - 1; i >= 0; i--)
+            {
+                Control child = part.Controls[i];
+                if (!child.Visible)
+                    continue;
+                GraphicsState state = g.Save();
+                g.TranslateTransform(child.Left, child.Top);
+                g.IntersectClip(new Rectangle(Point.Empty, child.Size));
+                Paint(child, g);
+                g.Restore(state);
+            }
         }
     }
 }
