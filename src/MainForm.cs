@@ -44,8 +44,8 @@ namespace ZenvaRex
             // The pages, in the order listed.
             AddPage("res_fax_block_fax_page", () => new FaxBlockCSID(Device));
             AddPage("res_Junk_Faxes", () => new FaxJunkCSID(Device));
-            _restorers["BlockFaxes"] = () => new FaxJunkSaveRestore();
             AddPage("res_pos_fax_data_prop_title", () => new FaxScrubberControl(Device, startupModules));
+            _restorers["BlockFaxes"] = () => new FaxJunkSaveRestore();
 
             Text = strings.GetString("res_HP_ToolboxFX") + " - " + Device.ModelName;
             ClientSize = new Size(980, 640);
