@@ -42,6 +42,10 @@ namespace ZenvaRex
             Device["XmlObjectManager"] = new XmlObjectManager(Device);
 
             // The pages, in the order listed.
+            AddPage("res_fax_block_fax_page", () => new FaxBlockCSID(Device));
+            AddPage("res_Junk_Faxes", () => new FaxJunkCSID(Device));
+            AddPage("res_pos_fax_data_prop_title", () => new FaxScrubberControl(Device, startupModules));
+            _restorers["BlockFaxes"] = () => new FaxJunkSaveRestore();
 
             Text = strings.GetString("res_HP_ToolboxFX") + " - " + Device.ModelName;
             ClientSize = new Size(980, 640);
@@ -58,6 +62,7 @@ namespace ZenvaRex
             Controls.Add(_pageList);
             Controls.Add(toolbar);
             _restore.Enabled = _restorers.Count > 0;
+            _print.Enabled = _refresh.Enabled = _help.Enabled = false;
             if (_titles.Count > 0)
                 _pageList.SelectedIndex = 0;
         }
