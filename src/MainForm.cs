@@ -40,6 +40,7 @@ namespace ZenvaRex
             startupModules["FaxReceiveSettings"] = new FaxReceiveSettingsModule();
             Device["ViewProcessor"] = new ViewProcessor(strings, valueList, startupModules);
             Device["XmlObjectManager"] = new XmlObjectManager(Device);
+            Device["PhoneBookTimeout"] = Device.GetNumber("PhoneBookTimeout", 30000);
 
             // The pages, in the order listed.
             AddPage("res_fax_block_fax_page", () => new FaxBlockCSID(Device));

@@ -173,7 +173,7 @@ namespace ZenvaRex
 						// GroupEntries.
 						dialEntryType.FaxNumber = string.Empty;
 
-						dialEntryType.GroupEntries = tagInfo.GroupInfo.GroupEntryInfo.ToString();
+						dialEntryType.GroupEntries = string.Join(",", tagInfo.GroupInfo.GroupEntryInfo);
 						pbLists.Add(dialEntryType);
 					}
 					else
