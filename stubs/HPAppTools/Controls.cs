@@ -1,10 +1,24 @@
 // Stand-ins for the vendor's small WinForms controls.
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace Com.HP.App.HPAppTools
 {
-    /// <summary>The vendor's button: a plain button.</summary>
-    public class OOVButton : Button { }
+    /// <summary>The vendor's button: draws its own coloured face, under the text in ForeColor
+    /// (the pages give it white text).</summary>
+    public class OOVButton : Button
+    {
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            Color face = Enabled ? Color.FromArgb(0, 90, 160) : Color.FromArgb(175, 175, 175);
+            using (var brush = new SolidBrush(face))
+                e.Graphics.FillRectangle(brush, ClientRectangle);
+            TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : Color.WhiteSmoke,
+                TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
+            if (Focused && ShowFocusCues)
+                ControlPaint.DrawFocusRectangle(e.Graphics, Rectangle.Inflate(ClientRectangle, -3, -3));
+        }
+    }
 
     /// <summary>A text box that takes digits only.</summary>
     public class NumericTextBox : TextBox
