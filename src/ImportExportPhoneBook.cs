@@ -34,7 +34,7 @@ namespace ZenvaRex
 
 		private void WriteStrings(StringFactory resourceMgr)
 		{
-			Text = resourceMgr.GetString("res_fax_pb_import_export");
+			Text = resourceMgr.GetString("res_fax_pb_import_export_title");
 			AccessibleName = Text;
 			lblMainLabel.Text = Text;
 			lblWhatToDo.Text = resourceMgr.GetString("res_fax_pb_import_export_desc");
