@@ -40,11 +40,16 @@ namespace ZenvaRex
             startupModules["FaxReceiveSettings"] = new FaxReceiveSettingsModule();
             Device["ViewProcessor"] = new ViewProcessor(strings, valueList, startupModules);
             Device["XmlObjectManager"] = new XmlObjectManager(Device);
+            Device["PhoneBookTimeout"] = Device.GetNumber("PhoneBookTimeout", 30000);
 
             // The pages, in the order listed.
             AddPage("res_email_config", () => new EmailConfigurationControl(Device));
             AddPage("res_email_contacts", () => new EmailContactsControl(Device));
             _restorers["EmailContacts"] = () => new EmailContactsSaveRestore();
+            AddPage("res_fax_block_fax_page", () => new FaxBlockCSID(Device));
+            AddPage("res_Junk_Faxes", () => new FaxJunkCSID(Device));
+            AddPage("res_pos_fax_data_prop_title", () => new FaxScrubberControl(Device, startupModules));
+            _restorers["BlockFaxes"] = () => new FaxJunkSaveRestore();
 
             Text = strings.GetString("res_HP_ToolboxFX") + " - " + Device.ModelName;
             ClientSize = new Size(980, 640);

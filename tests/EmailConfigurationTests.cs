@@ -86,11 +86,13 @@ namespace ZenvaRex.Tests
         [Theory]
         [InlineData("bad host!", "desk@x.com", "The SMTP gateway name is not valid.")]
         [InlineData("mail.x.com", "desk.x.com", "The from e-mail address is not valid.")]
-        public void ApplyRefusesInvalidGatewayOrFromAddress(string gateway, string from, string message)
+        [InlineData("mail.x.com", "desk@x.com", "The device is not connected.")]
+        public void ApplyRefusesInvalidGatewayOrFromAddressOrAbsentDevice(string gateway, string from, string message)
         {
             using (var host = new TestHost())
             {
                 var page = Page(host);
+                host.Device.SetSetting("Connected", (!message.Contains("device")).ToString());
                 Fill(page, gateway, "25", from);
                 var shown = TestHost.Modal(() => Get<Button>(page, "buttonApply").PerformClick(), TestHost.Press(DialogResult.OK));
                 Assert.Equal(new[] { message }, shown);
@@ -161,7 +163,7 @@ namespace ZenvaRex.Tests
 
                 C(page, "textBoxDisplayName").Text = "Changed";
                 var shown = TestHost.Modal(() => Assert.Null(host.Main.ShowPage<EmailContactsControl>()), TestHost.Press(DialogResult.No));
-                Assert.Equal(new[] { "The changes on this page have not been applied. Leave the page and lose them?" }, shown);
+                Assert.Equal(new[] { "The changes on this page have not been applied. Leave the page without applying them?" }, shown);
                 Assert.Same(page, host.Main.CurrentPage);
                 TestHost.Modal(() => Assert.NotNull(host.Main.ShowPage<EmailContactsControl>()), TestHost.Press(DialogResult.Yes));
             }

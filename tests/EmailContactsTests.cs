@@ -262,7 +262,7 @@ namespace ZenvaRex.Tests
 
                 Add(page, "Ann", "ann@x.com");
                 var shown = TestHost.Modal(() => Assert.Null(host.Main.ShowPage<EmailConfigurationControl>()), TestHost.Press(DialogResult.No));
-                Assert.Equal(new[] { "The changes on this page have not been applied. Leave the page and lose them?" }, shown);
+                Assert.Equal(new[] { "The changes on this page have not been applied. Leave the page without applying them?" }, shown);
                 Assert.Same(page, host.Main.CurrentPage);
                 TestHost.Modal(() => Assert.NotNull(host.Main.ShowPage<EmailConfigurationControl>()), TestHost.Press(DialogResult.Yes));
             }

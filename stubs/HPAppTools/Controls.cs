@@ -4,17 +4,19 @@ using System.Windows.Forms;
 
 namespace Com.HP.App.HPAppTools
 {
-    /// <summary>The vendor's button: a button that draws its own dark face, on which its text
-    /// (white in the pages) shows; grey when disabled.</summary>
+    /// <summary>The vendor's button: draws its own coloured face, under the text in ForeColor
+    /// (the pages give it white text).</summary>
     public class OOVButton : Button
     {
         protected override void OnPaint(PaintEventArgs e)
         {
-            using (var face = new SolidBrush(Enabled ? Color.FromArgb(0, 83, 145) : Color.FromArgb(170, 170, 170)))
-                e.Graphics.FillRectangle(face, ClientRectangle);
+            Color face = Enabled ? Color.FromArgb(0, 90, 160) : Color.FromArgb(175, 175, 175);
+            using (var brush = new SolidBrush(face))
+                e.Graphics.FillRectangle(brush, ClientRectangle);
+            TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : Color.WhiteSmoke,
+                TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
             if (Focused && ShowFocusCues)
-                ControlPaint.DrawFocusRectangle(e.Graphics, Rectangle.Inflate(ClientRectangle, -2, -2));
-            TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+                ControlPaint.DrawFocusRectangle(e.Graphics, Rectangle.Inflate(ClientRectangle, -3, -3));
         }
     }
 
