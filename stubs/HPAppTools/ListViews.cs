@@ -81,6 +81,16 @@ namespace Com.HP.App.HPAppTools
         /// graphics drops text whose layout box it measures too small.</summary>
         private static readonly StringFormat CellFormat = new StringFormat(StringFormatFlags.NoWrap | StringFormatFlags.NoClip) { Trimming = StringTrimming.EllipsisCharacter };
 
+        /// <summary>The page's margins in drawing units. Mono's printer graphics draws its units as
+        /// points (1/72 in), not the hundredths of an inch the page sizes come in, so rows past a
+        /// page's real bottom would be lost.</summary>
+        private static Rectangle Printable(Rectangle margins)
+        {
+            if (Type.GetType("Mono.Runtime") == null)
+                return margins;
+            return Rectangle.Round(new RectangleF(margins.X * 0.72f, margins.Y * 0.72f, margins.Width * 0.72f, margins.Height * 0.72f));
+        }
+
         /// <summary>The next row to print.</summary>
         public int rowCount;
 
@@ -105,7 +115,7 @@ namespace Com.HP.App.HPAppTools
         public bool DrawListView()
         {
             Graphics g = _page.Graphics;
-            Rectangle bounds = _page.MarginBounds;
+            Rectangle bounds = Printable(_page.MarginBounds);
             int columns = Math.Min(printColumnCount, _list.Columns.Count);
             using (var font = new Font(FontFamily.GenericSansSerif, 9))
             using (var bold = new Font(font, FontStyle.Bold))
