@@ -269,6 +269,7 @@ namespace ZenvaRex
                 }
                 
                 PersistenceManager.SetObject(_theDevice.PortName,IFaxConstants.FaxLogSendSortOrder,sortExpressionContainer); 
+                faxLogView.Sort = sortExpressionContainer.StringValue;
             }
         }
 

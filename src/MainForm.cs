@@ -49,6 +49,7 @@ namespace ZenvaRex
             AddPage("res_fax_block_fax_page", () => new FaxBlockCSID(Device));
             AddPage("res_Junk_Faxes", () => new FaxJunkCSID(Device));
             AddPage("res_pos_fax_data_prop_title", () => new FaxScrubberControl(Device, startupModules));
+            AddPage("res_pos_fax_send_log_title", () => new FaxSendLogControl(Device, ((ViewProcessor)Device["ViewProcessor"]).StartupModules));
             _restorers["BlockFaxes"] = () => new FaxJunkSaveRestore();
 
             Text = strings.GetString("res_HP_ToolboxFX") + " - " + Device.ModelName;
