@@ -9,7 +9,8 @@ using System.Windows.Forms;
 namespace Com.HP.App.HPAppTools
 {
     /// <summary>The vendor's data grid: a DataGrid that lays itself out again when a column style
-    /// is added or removed, so it paints only the columns it has.</summary>
+    /// is added or removed, so it paints only the columns it has, and paints its rows again when
+    /// its list is reordered.</summary>
     public class FXDataGrid : DataGrid
     {
         public FXDataGrid()
@@ -27,6 +28,24 @@ namespace Com.HP.App.HPAppTools
         private void ColumnsChanged(object sender, CollectionChangeEventArgs e)
         {
             PerformLayout();
+        }
+
+        protected override void OnDataSourceChanged(EventArgs e)
+        {
+            base.OnDataSourceChanged(e);
+            IBindingList list = DataSource as IBindingList;
+            if (list != null)
+            {
+                list.ListChanged -= ListChanged;
+                list.ListChanged += ListChanged;
+            }
+        }
+
+        /// <summary>Paints the rows again when the list is reordered (its sort set from outside).</summary>
+        private void ListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (e.ListChangedType == ListChangedType.Reset)
+                Invalidate();
         }
     }
 
