@@ -11,18 +11,14 @@ namespace Com.HP.App.HPToolkit
 
         public DeviceStringMap(ClientDevice device)
         {
-            lock (Devices)
-                Devices[device.PortName] = device;
+            Devices[device.PortName] = device;
         }
 
         /// <summary>The device last mapped on this port name, or null.</summary>
         public static ClientDevice GetDevice(string portName)
         {
-            lock (Devices)
-            {
-                ClientDevice device;
-                return Devices.TryGetValue(portName, out device) ? device : null;
-            }
+            ClientDevice device;
+            return Devices.TryGetValue(portName, out device) ? device : null;
         }
     }
 }
