@@ -41,9 +41,6 @@ namespace ZenvaRex
             Device["ViewProcessor"] = new ViewProcessor(strings, valueList, startupModules);
             Device["XmlObjectManager"] = new XmlObjectManager(Device);
             Device["enableNetworkReceiveToPC"] = Device.GetFlag("EnableNetworkReceiveToPC");
-
-            // The pages, in the order listed.
-            AddPage("res_pos_fax_tasks_title", () => new FaxTasksControl(Device, ((ViewProcessor)Device["ViewProcessor"]).StartupModules));
             Device["PhoneBookTimeout"] = Device.GetNumber("PhoneBookTimeout", 30000);
 
             // The pages, in the order listed.
@@ -54,6 +51,7 @@ namespace ZenvaRex
             AddPage("res_Junk_Faxes", () => new FaxJunkCSID(Device));
             AddPage("res_pos_fax_data_prop_title", () => new FaxScrubberControl(Device, startupModules));
             AddPage("res_pos_fax_send_log_title", () => new FaxSendLogControl(Device, ((ViewProcessor)Device["ViewProcessor"]).StartupModules));
+            AddPage("res_pos_fax_tasks_title", () => new FaxTasksControl(Device, ((ViewProcessor)Device["ViewProcessor"]).StartupModules));
             _restorers["BlockFaxes"] = () => new FaxJunkSaveRestore();
 
             Text = strings.GetString("res_HP_ToolboxFX") + " - " + Device.ModelName;

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.Text;
 using System.Windows.Forms;
@@ -21,14 +20,12 @@ namespace ZenvaRex.Tests
             return host.Main.ShowPage<FaxTasksControl>();
         }
 
-        /// <summary>Starts the program again on the host's device and shows the page, which
-        /// reads the receive mode as it is built.</summary>
-        private static FaxTasksControl Restart(TestHost host, FaxReceiveSettings stored, out MainForm main)
+        /// <summary>Shows the page (built on its first showing, when it reads the receive mode)
+        /// on a device that holds these receive settings.</summary>
+        private static FaxTasksControl Open(TestHost host, FaxReceiveSettings stored)
         {
             host.Device.Save(stored);
-            main = new MainForm(host.StateFolder);
-            main.Show();
-            return main.ShowPage<FaxTasksControl>();
+            return Open(host);
         }
 
         private static void Click(object owner, string button)
@@ -52,33 +49,27 @@ namespace ZenvaRex.Tests
         {
             using (var host = new TestHost())
             {
-                MainForm main;
-                FaxTasksControl page = Restart(host, new FaxReceiveSettings { DisplayMsgWhenFaxPrinted = true }, out main);
-                using (main)
-                {
-                    Assert.True(Get<RadioButton>(page, "rbPrintFaxes").Checked);
-                    Assert.True(Get<CheckBox>(page, "chkPrintMessage").Checked);
-                    Assert.False(Get<TextBox>(page, "txtFaxForwardNumber").Enabled);
-                    Assert.False(Get<Button>(page, "applyButton").Enabled);
-                }
-
+                FaxTasksControl page = Open(host, new FaxReceiveSettings { DisplayMsgWhenFaxPrinted = true });
+                Assert.True(Get<RadioButton>(page, "rbPrintFaxes").Checked);
+                Assert.True(Get<CheckBox>(page, "chkPrintMessage").Checked);
+                Assert.False(Get<TextBox>(page, "txtFaxForwardNumber").Enabled);
+                Assert.False(Get<Button>(page, "applyButton").Enabled);
+            }
+            using (var host = new TestHost())
+            {
                 string me = AppUtilities.ComputerName + "_" + host.Device.PortName;
-                page = Restart(host, new FaxReceiveSettings { ReceiveToPC = true, MasterHostID = me, DisplayMsgWhenFaxUploaded = true }, out main);
-                using (main)
-                {
-                    Assert.True(Get<RadioButton>(page, "rbReceiveFaxes").Checked);
-                    Assert.True(Get<CheckBox>(page, "chkReceiveFaxMessage").Checked);
-                    Assert.True(Get<RadioButton>(page, "rbFaxForward").Enabled);
-                }
-
-                page = Restart(host, new FaxReceiveSettings { FaxForward = true, FaxForwardNumber = "555 0100" }, out main);
-                using (main)
-                {
-                    Assert.True(Get<RadioButton>(page, "rbFaxForward").Checked);
-                    Assert.Equal("555 0100", Get<TextBox>(page, "txtFaxForwardNumber").Text);
-                    Assert.False(Get<CheckBox>(page, "chkReceiveFaxMessage").Enabled);
-                    Assert.False(Get<Button>(page, "applyButton").Enabled);
-                }
+                FaxTasksControl page = Open(host, new FaxReceiveSettings { ReceiveToPC = true, MasterHostID = me, DisplayMsgWhenFaxUploaded = true });
+                Assert.True(Get<RadioButton>(page, "rbReceiveFaxes").Checked);
+                Assert.True(Get<CheckBox>(page, "chkReceiveFaxMessage").Checked);
+                Assert.True(Get<RadioButton>(page, "rbFaxForward").Enabled);
+            }
+            using (var host = new TestHost())
+            {
+                FaxTasksControl page = Open(host, new FaxReceiveSettings { FaxForward = true, FaxForwardNumber = "555 0100" });
+                Assert.True(Get<RadioButton>(page, "rbFaxForward").Checked);
+                Assert.Equal("555 0100", Get<TextBox>(page, "txtFaxForwardNumber").Text);
+                Assert.False(Get<CheckBox>(page, "chkReceiveFaxMessage").Enabled);
+                Assert.False(Get<Button>(page, "applyButton").Enabled);
             }
         }
 
@@ -87,14 +78,10 @@ namespace ZenvaRex.Tests
         {
             using (var host = new TestHost())
             {
-                MainForm main;
-                FaxTasksControl page = Restart(host, new FaxReceiveSettings { ReceiveToPC = true, MasterHostID = "OTHERPC_NET001" }, out main);
-                using (main)
-                {
-                    Assert.True(Get<RadioButton>(page, "rbReceiveFaxes").Checked);
-                    foreach (string name in new[] { "rbPrintFaxes", "chkPrintMessage", "rbReceiveFaxes", "chkReceiveFaxMessage", "rbFaxForward", "txtFaxForwardNumber" })
-                        Assert.False(Get<Control>(page, name).Enabled, name);
-                }
+                FaxTasksControl page = Open(host, new FaxReceiveSettings { ReceiveToPC = true, MasterHostID = "OTHERPC_NET001" });
+                Assert.True(Get<RadioButton>(page, "rbReceiveFaxes").Checked);
+                foreach (string name in new[] { "rbPrintFaxes", "chkPrintMessage", "rbReceiveFaxes", "chkReceiveFaxMessage", "rbFaxForward", "txtFaxForwardNumber" })
+                    Assert.False(Get<Control>(page, name).Enabled, name);
             }
         }
 
@@ -110,15 +97,15 @@ namespace ZenvaRex.Tests
         }
 
         [Theory]
-        [InlineData("FaxEnabled=false", 700)]
-        [InlineData("Connected=false", 904)]
-        public void DeviceErrorShownOnStart(string setting, int code)
+        [InlineData("FaxEnabled", 700)]
+        [InlineData("Connected", 904)]
+        public void DeviceErrorShownOnOpening(string setting, int code)
         {
-            TestHost host = null;
-            FaxTasksControl page = null;
-            var shown = TestHost.Modal(() => { host = new TestHost(setting); page = Open(host); }, TestHost.Press(DialogResult.OK));
-            using (host)
+            using (var host = new TestHost())
             {
+                host.Device.SetSetting(setting, "false");
+                FaxTasksControl page = null;
+                var shown = TestHost.Modal(() => page = Open(host), TestHost.Press(DialogResult.OK));
                 Assert.Equal(new[] { ErrorManager.GetErrorText(code) }, shown);
                 Assert.Equal(code.ToString(), page.RetrieveError());
             }
