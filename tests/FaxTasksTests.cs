@@ -112,6 +112,33 @@ namespace ZenvaRex.Tests
         }
 
         [Fact]
+        public void RefreshShowsDeviceErrorAtOnce()
+        {
+            using (var host = new TestHost())
+            {
+                FaxTasksControl page = Open(host);
+                host.Device.SetSetting("Connected", "false");
+                var shown = TestHost.Modal(() => Get<ToolStripButton>(host.Main, "_refresh").PerformClick(), TestHost.Press(DialogResult.OK));
+                Assert.Equal(new[] { ErrorManager.GetErrorText(904) }, shown);
+                Assert.Equal("904", page.RetrieveError());
+            }
+        }
+
+        [Fact]
+        public void DeviceWithoutOptionsHidesThem()
+        {
+            using (var host = new TestHost("LedmDevice=true", "ReceiveToPCSupported=false"))
+            {
+                FaxTasksControl page = Open(host);
+                var table = Get<TableLayoutPanel>(page, "tblPanelFaxOptions");
+                table.Refresh();
+                Assert.False(Get<CheckBox>(page, "chkPrintMessage").Visible);
+                Assert.False(table.Controls.Contains(Get<RadioButton>(page, "rbReceiveFaxes")));
+                Assert.False(Get<Panel>(page, "mainPanel").Controls.Contains(Get<Label>(page, "lblNote")));
+            }
+        }
+
+        [Fact]
         public void ApplyWritesEachModeAndRefreshShowsIt()
         {
             using (var host = new TestHost())
