@@ -669,11 +669,12 @@ namespace ZenvaRex
         /// <param name="item"></param>
         private void RemoveEntry( ListViewItem item )
         {
-            // The row stays in the list so slot numbers keep matching row positions. Its tag,
-            // including any group membership array, is left as it was.
+            // The row stays in the list so slot numbers keep matching row positions. Its group
+            // info is dropped too, so Apply does not send a deleted group.
             item.SubItems[(int)PhoneBookColumnNames.ContactName].Text = String.Empty;
             item.SubItems[(int)PhoneBookColumnNames.FaxNumber].Text = String.Empty;
             TagEntryInfo tagEntryInfo = (TagEntryInfo)item.Tag;
+            tagEntryInfo.GroupInfo = new GroupInfo( false, null );
             tagEntryInfo.EntryDirty = true;
         }
 
@@ -879,14 +880,11 @@ namespace ZenvaRex
             {
                 if ( moveEntry.ShowDialog() == DialogResult.OK )
                 {
-                    // The dialog returns one-based speed-dial numbers, and the row is fetched by
-                    // position, so this relies on a row's index being its number minus one. Moving
-                    // entry 5 to entry 12 reads Items[4] and writes to Items[11]. Both values must
-                    // parse as integers or int.Parse throws.
-                    int moveFromID = int.Parse( moveEntry._moveFromID ) - 1;
-                    int moveToID = int.Parse( moveEntry._moveToID ) - 1;
+                    // The dialog returns speed-dial numbers, and the rows are found by that number,
+                    // not by position, so a sorted list moves the right entries.
+                    ListViewItem item = FaxPhoneBookMoveEntry.FindRow( lstPhoneBook, moveEntry._moveFromID );
+                    int moveToID = FaxPhoneBookMoveEntry.FindRow( lstPhoneBook, moveEntry._moveToID ).Index;
 
-                    ListViewItem item = lstPhoneBook.Items[moveFromID];
                     MoveRowTo( item, moveToID );
 
                     btnApply.Enabled = true;
@@ -967,15 +965,15 @@ namespace ZenvaRex
                             group.AddEntryToGroup( int.Parse( toEntryID ) );
                         }
 
-                        // A group whose last member was removed is turned back into a non-group
-                        // row. The row's displayed name and placeholder text are not touched here.
+                        // A group whose last member was removed becomes an empty row: its name
+                        // and placeholder text are cleared with its group info.
                         if ( !group.IsGroupEmpty() )
                         {                     
                             tagEntryInfo.GroupInfo = new GroupInfo( isGroup, group.GetGroupEntriesIntArray() );
                         }
                         else
                         {
-                            tagEntryInfo.GroupInfo = new GroupInfo( false, null );
+                            RemoveEntry( listViewItem );
                         }
                         tagEntryInfo.EntryDirty = true;
                     }
@@ -1077,7 +1075,7 @@ namespace ZenvaRex
                         while ( xOManager.CurrentResponseCode != null
                             && xOManager.CurrentResponseCode.Equals( "401" ) )
                         {
-                            BeldaFen.PasswordForm passwordForm = new BeldaFen.PasswordForm( _theDevice );
+                            HPLaserJet.PasswordForm passwordForm = new HPLaserJet.PasswordForm( _theDevice );
                             passwordForm.Password = xOManager.Password;
                             if ( passwordForm.ShowDialog() == DialogResult.OK )
                             {

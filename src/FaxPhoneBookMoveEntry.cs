@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using Com.HP.App.HPToolkit;
 using Com.HP.App.HPAppTools;
-using Com.HP.App.HPTools;
+using HPDebug = Com.HP.App.HPTools.HPDebug;
 using ZenvaRex;
 
 
@@ -288,10 +288,9 @@ namespace ZenvaRex
                 try
                 {
                     // find the entry in the tablet
-                    int loc = int.Parse(moveRowFromTextBox.Text) - 1;
-                    // Row numbers are 1-based, so typing "5" gives index 4. Non-numeric text,
-                    // zero, or a number past the last row throws and ends up in the catch below.
-                    ListViewItem foundItem = _pbTable.Items[loc];
+                    // The row is found by its speed-dial number, wherever sorting put it.
+                    // Non-numeric text or a number no row has throws and ends up in the catch below.
+                    ListViewItem foundItem = FindRow(_pbTable, moveRowFromTextBox.Text);
 
                     TagEntryInfo tagInfo = (TagEntryInfo)foundItem.Tag;
 
@@ -309,7 +308,7 @@ namespace ZenvaRex
                     if (!isGroup && phoneNum.Equals(String.Empty))
                     {
                         string str = _resourceMgr.GetString("res_fax_pb_entry_empty_msg");
-                        OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), str, OOVMessageBoxButtons.Ok, OOVMessageBoxImageType.Error);
+                        OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), str, OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
                         // set the focus
                         moveRowFromTextBox.Focus();
                         // Selecting the text lets the user type a new row number over it.
@@ -326,7 +325,7 @@ namespace ZenvaRex
                     // as an invalid row number.
                     HPDebug.DebugOutput.WriteLine("FaxPhoneBookMoveEntry.OKButton_Click(), invalid entry in movefrom text box: {0}", 1, ex.Message);
                     string str = _resourceMgr.GetString("res_fax_pb_entry_valid_number_msg");
-                    OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), str, OOVMessageBoxButtons.Ok, OOVMessageBoxImageType.Error);
+                    OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), str, OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
                     // set the focus
                     moveRowFromTextBox.Focus();
                     moveRowFromTextBox.SelectAll();
@@ -336,7 +335,7 @@ namespace ZenvaRex
             else
             {
                 string str = _resourceMgr.GetString("res_fax_pb_entry_valid_number_msg");
-                OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), str, OOVMessageBoxButtons.Ok, OOVMessageBoxImageType.Error);
+                OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), str, OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
                 // set the focus
                 moveRowFromTextBox.Focus();
                 // The box is empty, so there is nothing to select and only focus is set.
@@ -351,8 +350,7 @@ namespace ZenvaRex
                 try
                 {
                     // find the entry in the tablet
-                    int loc = int.Parse(moveRowToTextBox.Text) - 1;
-                    ListViewItem foundItem = _pbTable.Items[loc];
+                    ListViewItem foundItem = FindRow(_pbTable, moveRowToTextBox.Text);
 
                     TagEntryInfo tagInfo = (TagEntryInfo)foundItem.Tag;
 
@@ -368,7 +366,7 @@ namespace ZenvaRex
                     if (isGroup || !phoneNum.Equals(String.Empty))
                     {
                         string str = _resourceMgr.GetString("res_fax_pb_entry_existing_msg");
-                        OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), str, OOVMessageBoxButtons.Ok, OOVMessageBoxImageType.Error);
+                        OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), str, OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
                         // set the focus
                         moveRowToTextBox.Focus();
                         moveRowToTextBox.SelectAll();
@@ -388,7 +386,7 @@ namespace ZenvaRex
                 {
                     HPDebug.DebugOutput.WriteLine("FaxPhoneBookMoveEntry.OKButton_Click(), invalid entry in movefrom text box: {0}", 1, ex.Message);
                     string str = _resourceMgr.GetString("res_fax_pb_entry_valid_number_msg");
-                    OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), str, OOVMessageBoxButtons.Ok, OOVMessageBoxImageType.Error);
+                    OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), str, OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
                     // set the focus
                     moveRowToTextBox.Focus();
                     moveRowToTextBox.SelectAll();
@@ -402,7 +400,7 @@ namespace ZenvaRex
                 if (moveRowToTextBox.Enabled && moveRowToTextBox.Text.Equals(String.Empty))
                 {
                     string str = _resourceMgr.GetString("res_fax_pb_entry_valid_number_msg");
-                    OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), str, OOVMessageBoxButtons.Ok, OOVMessageBoxImageType.Error);
+                    OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), str, OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
                     // set the focus
                     moveRowToTextBox.Focus();
                     return;
@@ -416,6 +414,22 @@ namespace ZenvaRex
 
                 DialogResult = DialogResult.OK;
             }
+        }
+
+        /// <summary>
+        /// The row whose speed-dial number (column 0) is the number typed; throws when no row has it.
+        /// </summary>
+        internal static ListViewItem FindRow(ListView table, string speedDialNum)
+        {
+            int number = int.Parse(speedDialNum);
+            foreach (ListViewItem item in table.Items)
+            {
+                if (int.Parse(item.SubItems[0].Text) == number)
+                {
+                    return item;
+                }
+            }
+            throw new ArgumentOutOfRangeException("speedDialNum", speedDialNum);
         }
 
         /// <summary>
