@@ -1420,7 +1420,7 @@ namespace ZenvaRex
                 if ( result == DialogResult.OK )
                 {
                     // Any choice other than Import is handled as an export.
-                    if ( method.Choice == ImportExportChoice.Import )
+                    if ( method.Choice == TransferPhoneBookMethod.Import )
                     {
                         result = ImportPhoneBook();
                         initialTransferMethod = TransferPhoneBookMethod.Import;

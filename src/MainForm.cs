@@ -42,6 +42,7 @@ namespace ZenvaRex
             Device["XmlObjectManager"] = new XmlObjectManager(Device);
 
             // The pages, in the order listed.
+            AddPage("res_pos_fax_ph_bk_title", () => new FaxPhoneBookControl(Device));
 
             Text = strings.GetString("res_HP_ToolboxFX") + " - " + Device.ModelName;
             ClientSize = new Size(980, 640);

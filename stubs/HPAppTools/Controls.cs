@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace Com.HP.App.HPAppTools
 {
     /// <summary>The vendor's button: a plain button.</summary>
-    public class OOVButton : Button { }
+    public partial class OOVButton : Button { }
 
     /// <summary>A text box that takes digits only.</summary>
     public class NumericTextBox : TextBox

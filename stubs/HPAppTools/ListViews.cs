@@ -1,5 +1,7 @@
 // Stand-ins for the vendor list view controls and the list view printer.
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
@@ -16,6 +18,59 @@ namespace Com.HP.App.HPAppTools
             {
                 RightToLeft = value ? RightToLeft.Yes : RightToLeft.No;
                 RightToLeftLayout = value;
+            }
+        }
+
+        /// <summary>The rows' comparer. Rows it finds equal keep their order, as in the vendor's
+        /// list view (the runtime's own sort does not keep it).</summary>
+        public new IComparer ListViewItemSorter
+        {
+            get { KeepOrder keep = base.ListViewItemSorter as KeepOrder; return keep == null ? base.ListViewItemSorter : keep.Sorter; }
+            set { base.ListViewItemSorter = value == null ? null : new KeepOrder(value, Items); }
+        }
+
+        public new void Sort()
+        {
+            KeepOrder keep = base.ListViewItemSorter as KeepOrder;
+            if (keep != null)
+                keep.Number(Items);
+            base.Sort();
+        }
+
+        /// <summary>Breaks the comparer's ties by the rows' order before the sort; a row added
+        /// since (the list sorts on each add) comes after them.</summary>
+        private class KeepOrder : IComparer
+        {
+            private readonly Dictionary<ListViewItem, int> _rank = new Dictionary<ListViewItem, int>();
+            private int _next;
+
+            public KeepOrder(IComparer sorter, ListViewItemCollection items)
+            {
+                Sorter = sorter;
+                Number(items);
+            }
+
+            public IComparer Sorter { get; private set; }
+
+            public void Number(ListViewItemCollection items)
+            {
+                _rank.Clear();
+                foreach (ListViewItem item in items)
+                    _rank[item] = _next++;
+            }
+
+            public int Compare(object x, object y)
+            {
+                int result = Sorter.Compare(x, y);
+                return result != 0 ? result : Rank((ListViewItem)x).CompareTo(Rank((ListViewItem)y));
+            }
+
+            private int Rank(ListViewItem item)
+            {
+                int rank;
+                if (!_rank.TryGetValue(item, out rank))
+                    _rank[item] = rank = _next++;
+                return rank;
             }
         }
     }
