@@ -33,7 +33,7 @@ namespace Com.HP.App.HPToolkit.HPDevice
         {
             StateFolder = Path.GetFullPath(stateFolder);
             Directory.CreateDirectory(StateFolder);
-            string seed = Path.Combine(Path.GetDirectoryName(typeof(ClientDevice).Assembly.Location), "device");
+            string seed = Path.Combine(Path.GetDirectoryName(new Uri(typeof(ClientDevice).Assembly.CodeBase).LocalPath), "device");
             if (Directory.GetFiles(StateFolder).Length == 0 && Directory.Exists(seed))
             {
                 foreach (string file in Directory.GetFiles(seed))
