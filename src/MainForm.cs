@@ -40,9 +40,14 @@ namespace ZenvaRex
             startupModules["FaxReceiveSettings"] = new FaxReceiveSettingsModule();
             Device["ViewProcessor"] = new ViewProcessor(strings, valueList, startupModules);
             Device["XmlObjectManager"] = new XmlObjectManager(Device);
+            Device["PhoneBookTimeout"] = Device.GetNumber("PhoneBookTimeout", 30000);
 
             // The pages, in the order listed.
             AddPage("res_pos_fax_ph_bk_title", () => new FaxPhoneBookControl(Device));
+            AddPage("res_fax_block_fax_page", () => new FaxBlockCSID(Device));
+            AddPage("res_Junk_Faxes", () => new FaxJunkCSID(Device));
+            AddPage("res_pos_fax_data_prop_title", () => new FaxScrubberControl(Device, startupModules));
+            _restorers["BlockFaxes"] = () => new FaxJunkSaveRestore();
 
             Text = strings.GetString("res_HP_ToolboxFX") + " - " + Device.ModelName;
             ClientSize = new Size(980, 640);
@@ -59,6 +64,7 @@ namespace ZenvaRex
             Controls.Add(_pageList);
             Controls.Add(toolbar);
             _restore.Enabled = _restorers.Count > 0;
+            _print.Enabled = _refresh.Enabled = _help.Enabled = false;
             if (_titles.Count > 0)
                 _pageList.SelectedIndex = 0;
         }
