@@ -20,9 +20,15 @@ namespace Com.HP.App.HPAppTools
         }
     }
 
-    /// <summary>A text box that takes digits only.</summary>
+    /// <summary>A text box that takes digits only (and '.', '-', ' ' when allowed).</summary>
     public class NumericTextBox : TextBox
     {
+        public bool AllowDecimal { get; set; }
+
+        public bool AllowNegative { get; set; }
+
+        public bool AllowSpace { get; set; }
+
         /// <summary>The number shown, or 0 when the box is empty.</summary>
         public int IntValue
         {
@@ -31,7 +37,8 @@ namespace Com.HP.App.HPAppTools
 
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
-            if (!char.IsDigit(e.KeyChar) && !char.IsControl(e.KeyChar))
+            if (!char.IsDigit(e.KeyChar) && !char.IsControl(e.KeyChar) && !(AllowDecimal && e.KeyChar == '.')
+                && !(AllowNegative && e.KeyChar == '-') && !(AllowSpace && e.KeyChar == ' '))
                 e.Handled = true;
             base.OnKeyPress(e);
         }

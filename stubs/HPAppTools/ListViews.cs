@@ -21,56 +21,50 @@ namespace Com.HP.App.HPAppTools
             }
         }
 
-        /// <summary>The rows' comparer. Rows it finds equal keep their order, as in the vendor's
-        /// list view (the runtime's own sort does not keep it).</summary>
+        private IComparer _sorter;
+
+        /// <summary>The rows' sorter. Rows it finds equal keep the order they were added in, as
+        /// in the vendor's list view (the platform's own sort may swap them).</summary>
         public new IComparer ListViewItemSorter
         {
-            get { KeepOrder keep = base.ListViewItemSorter as KeepOrder; return keep == null ? base.ListViewItemSorter : keep.Sorter; }
-            set { base.ListViewItemSorter = value == null ? null : new KeepOrder(value, Items); }
-        }
-
-        public new void Sort()
-        {
-            KeepOrder keep = base.ListViewItemSorter as KeepOrder;
-            if (keep != null)
-                keep.Number(Items);
-            base.Sort();
-        }
-
-        /// <summary>Breaks the comparer's ties by the rows' order before the sort; a row added
-        /// since (the list sorts on each add) comes after them.</summary>
-        private class KeepOrder : IComparer
-        {
-            private readonly Dictionary<ListViewItem, int> _rank = new Dictionary<ListViewItem, int>();
-            private int _next;
-
-            public KeepOrder(IComparer sorter, ListViewItemCollection items)
+            get { return _sorter; }
+            set
             {
-                Sorter = sorter;
-                Number(items);
+                _sorter = value;
+                base.ListViewItemSorter = value == null ? null : new StableSorter(this, value);
             }
+        }
 
-            public IComparer Sorter { get; private set; }
+        private class StableSorter : IComparer
+        {
+            private readonly ListView _list;
+            private readonly IComparer _sorter;
+            private readonly Dictionary<ListViewItem, int> _added = new Dictionary<ListViewItem, int>();
 
-            public void Number(ListViewItemCollection items)
+            public StableSorter(ListView list, IComparer sorter)
             {
-                _rank.Clear();
-                foreach (ListViewItem item in items)
-                    _rank[item] = _next++;
+                _list = list;
+                _sorter = sorter;
             }
 
             public int Compare(object x, object y)
             {
-                int result = Sorter.Compare(x, y);
-                return result != 0 ? result : Rank((ListViewItem)x).CompareTo(Rank((ListViewItem)y));
+                int result = _sorter.Compare(x, y);
+                return result != 0 ? result : Added((ListViewItem)x).CompareTo(Added((ListViewItem)y));
             }
 
-            private int Rank(ListViewItem item)
+            /// <summary>A row's rank in the order of adding (a sort follows each add).</summary>
+            private int Added(ListViewItem item)
             {
-                int rank;
-                if (!_rank.TryGetValue(item, out rank))
-                    _rank[item] = rank = _next++;
-                return rank;
+                if (!_added.ContainsKey(item))
+                {
+                    for (int i = 0; i < _list.Items.Count; i++)
+                    {
+                        if (!_added.ContainsKey(_list.Items[i]))
+                            _added[_list.Items[i]] = _added.Count;
+                    }
+                }
+                return _added[item];
             }
         }
     }
@@ -86,6 +80,16 @@ namespace Com.HP.App.HPAppTools
         /// <summary>One line per cell, trimmed to the column; not clipped, as Mono's printer
         /// graphics drops text whose layout box it measures too small.</summary>
         private static readonly StringFormat CellFormat = new StringFormat(StringFormatFlags.NoWrap | StringFormatFlags.NoClip) { Trimming = StringTrimming.EllipsisCharacter };
+
+        /// <summary>The page's margins in drawing units. Mono's printer graphics draws its units as
+        /// points (1/72 in), not the hundredths of an inch the page sizes come in, so rows past a
+        /// page's real bottom would be lost.</summary>
+        private static Rectangle Printable(Rectangle margins)
+        {
+            if (Type.GetType("Mono.Runtime") == null)
+                return margins;
+            return Rectangle.Round(new RectangleF(margins.X * 0.72f, margins.Y * 0.72f, margins.Width * 0.72f, margins.Height * 0.72f));
+        }
 
         /// <summary>The next row to print.</summary>
         public int rowCount;
@@ -111,7 +115,7 @@ namespace Com.HP.App.HPAppTools
         public bool DrawListView()
         {
             Graphics g = _page.Graphics;
-            Rectangle bounds = _page.MarginBounds;
+            Rectangle bounds = Printable(_page.MarginBounds);
             int columns = Math.Min(printColumnCount, _list.Columns.Count);
             using (var font = new Font(FontFamily.GenericSansSerif, 9))
             using (var bold = new Font(font, FontStyle.Bold))
