@@ -43,7 +43,6 @@ namespace ZenvaRex
             Device["PhoneBookTimeout"] = Device.GetNumber("PhoneBookTimeout", 30000);
 
             // The pages, in the order listed.
-            AddPage("res_pos_fax_ph_bk_title", () => new FaxPhoneBookControl(Device));
             AddPage("res_email_config", () => new EmailConfigurationControl(Device));
             AddPage("res_email_contacts", () => new EmailContactsControl(Device));
             _restorers["EmailContacts"] = () => new EmailContactsSaveRestore();
@@ -51,6 +50,7 @@ namespace ZenvaRex
             AddPage("res_Junk_Faxes", () => new FaxJunkCSID(Device));
             AddPage("res_pos_fax_data_prop_title", () => new FaxScrubberControl(Device, startupModules));
             AddPage("res_pos_fax_send_log_title", () => new FaxSendLogControl(Device, ((ViewProcessor)Device["ViewProcessor"]).StartupModules));
+            AddPage("res_pos_fax_ph_bk_title", () => new FaxPhoneBookControl(Device));
             _restorers["BlockFaxes"] = () => new FaxJunkSaveRestore();
 
             Text = strings.GetString("res_HP_ToolboxFX") + " - " + Device.ModelName;
