@@ -52,6 +52,7 @@ namespace ZenvaRex
             AddPage("res_pos_fax_data_prop_title", () => new FaxScrubberControl(Device, startupModules));
             AddPage("res_pos_fax_send_log_title", () => new FaxSendLogControl(Device, ((ViewProcessor)Device["ViewProcessor"]).StartupModules));
             AddPage("res_pos_fax_tasks_title", () => new FaxTasksControl(Device, ((ViewProcessor)Device["ViewProcessor"]).StartupModules));
+            AddPage("res_pos_fax_ph_bk_title", () => new FaxPhoneBookControl(Device));
             _restorers["BlockFaxes"] = () => new FaxJunkSaveRestore();
 
             Text = strings.GetString("res_HP_ToolboxFX") + " - " + Device.ModelName;
