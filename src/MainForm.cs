@@ -46,13 +46,13 @@ namespace ZenvaRex
             // The pages, in the order listed.
             AddPage("res_email_config", () => new EmailConfigurationControl(Device));
             AddPage("res_email_contacts", () => new EmailContactsControl(Device));
-            _restorers["EmailContacts"] = () => new EmailContactsSaveRestore();
             AddPage("res_fax_block_fax_page", () => new FaxBlockCSID(Device));
             AddPage("res_Junk_Faxes", () => new FaxJunkCSID(Device));
             AddPage("res_pos_fax_data_prop_title", () => new FaxScrubberControl(Device, startupModules));
-            AddPage("res_pos_fax_send_log_title", () => new FaxSendLogControl(Device, ((ViewProcessor)Device["ViewProcessor"]).StartupModules));
-            AddPage("res_pos_fax_tasks_title", () => new FaxTasksControl(Device, ((ViewProcessor)Device["ViewProcessor"]).StartupModules));
+            AddPage("res_pos_fax_send_log_title", () => new FaxSendLogControl(Device, startupModules));
+            AddPage("res_pos_fax_tasks_title", () => new FaxTasksControl(Device, startupModules));
             AddPage("res_pos_fax_ph_bk_title", () => new FaxPhoneBookControl(Device));
+            _restorers["EmailContacts"] = () => new EmailContactsSaveRestore();
             _restorers["BlockFaxes"] = () => new FaxJunkSaveRestore();
 
             Text = strings.GetString("res_HP_ToolboxFX") + " - " + Device.ModelName;
