@@ -157,7 +157,7 @@ namespace ZenvaRex.Tests
                 TestHost.Modal(() => Press(host, "_print"), TestHost.Press(DialogResult.OK));
                 Assert.Equal(1, printed);
 
-                string trace = Traced(() => Press(host, "_help"));
+                string trace = TestHost.Traced(() => Press(host, "_help"));
                 Assert.Contains("Help topic EmailConfiguration: 1001", trace);
                 Assert.Contains(Path.Combine(host.StateFolder, "help/toolbox.chm"), trace);
 
@@ -167,17 +167,6 @@ namespace ZenvaRex.Tests
                 Assert.Same(page, host.Main.CurrentPage);
                 TestHost.Modal(() => Assert.NotNull(host.Main.ShowPage<EmailContactsControl>()), TestHost.Press(DialogResult.Yes));
             }
-        }
-
-        /// <summary>What the step logged (the help look-ups, for one).</summary>
-        internal static string Traced(Action step)
-        {
-            var trace = new StringWriter();
-            var listener = new TextWriterTraceListener(trace);
-            Trace.Listeners.Add(listener);
-            try { step(); }
-            finally { Trace.Listeners.Remove(listener); }
-            return trace.ToString();
         }
 
         /// <summary>Accepts one SMTP session on 127.0.0.1 and returns the lines the client sent.</summary>

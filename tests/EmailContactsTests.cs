@@ -258,7 +258,7 @@ namespace ZenvaRex.Tests
             using (var host = new TestHost())
             {
                 var page = Open(host, 3);
-                Assert.Contains("Help topic EmailContacts: 1002", EmailConfigurationTests.Traced(() => Get<ToolStripItem>(host.Main, "_help").PerformClick()));
+                Assert.Contains("Help topic EmailContacts: 1002", TestHost.Traced(() => Get<ToolStripItem>(host.Main, "_help").PerformClick()));
 
                 Add(page, "Ann", "ann@x.com");
                 var shown = TestHost.Modal(() => Assert.Null(host.Main.ShowPage<EmailConfigurationControl>()), TestHost.Press(DialogResult.No));

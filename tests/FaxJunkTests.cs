@@ -155,12 +155,7 @@ namespace ZenvaRex.Tests
                 Get<PrintDocument>(page, "printDocument").PrintPage += (s, e) => pages++;
                 Modal(() => page.PrintPage(), OK);
                 Assert.Equal(1, pages);
-                var log = new StringWriter();
-                var listener = new TextWriterTraceListener(log);
-                Trace.Listeners.Add(listener);
-                try { page.DisplayHelp(); }
-                finally { Trace.Listeners.Remove(listener); }
-                Assert.Contains("Help topic FaxBlocking: 1003", log.ToString());
+                Assert.Contains("Help topic FaxBlocking: 1003", Traced(() => page.DisplayHelp()));
             }
         }
 

@@ -416,14 +416,9 @@ namespace ZenvaRex.Tests
         public void HelpAndUnsavedChangesPrompt()
         {
             using (var host = new TestHost())
-            using (var log = new StringWriter())
             {
                 FaxPhoneBookControl page = Open(host, Ann);
-                var listener = new TextWriterTraceListener(log);
-                Trace.Listeners.Add(listener);
-                page.DisplayHelp();
-                Trace.Listeners.Remove(listener);
-                Assert.Contains("Help topic FaxPhonebook: 1004", log.ToString());
+                Assert.Contains("Help topic FaxPhonebook: 1004", TestHost.Traced(() => page.DisplayHelp()));
                 Assert.True(page.SwitchToNextPage());
                 TestHost.Modal(() => Click(page, "btnDeleteAll"), Yes);
                 bool leave = true;

@@ -3,7 +3,6 @@ using System.Data;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Printing;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Com.HP.App.AppConstants;
@@ -218,12 +217,7 @@ namespace ZenvaRex.Tests
             {
                 FaxSendLogControl page = Open(host);
                 Assert.True(page.SupportsHelp);
-                var log = new StringWriter();
-                var listener = new TextWriterTraceListener(log);
-                Trace.Listeners.Add(listener);
-                try { page.DisplayHelp(); }
-                finally { Trace.Listeners.Remove(listener); }
-                Assert.Contains("Help topic FaxSend: 1006", log.ToString());
+                Assert.Contains("Help topic FaxSend: 1006", TestHost.Traced(() => page.DisplayHelp()));
                 ((ViewProcessor)host.Device["ViewProcessor"]).ValueList["SupportsHelp"] = false;
                 Assert.False(page.SupportsHelp);
             }

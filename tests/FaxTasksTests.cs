@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using System.Text;
 using System.Windows.Forms;
 using Com.HP.App.HPAppTools;
 using Com.HP.App.HPFaxUtilities;
@@ -244,24 +243,13 @@ namespace ZenvaRex.Tests
             }
         }
 
-        private class Log : TraceListener
-        {
-            public readonly StringBuilder Text = new StringBuilder();
-            public override void Write(string message) { Text.Append(message); }
-            public override void WriteLine(string message) { Text.AppendLine(message); }
-        }
-
         [Fact]
         public void HelpOpensTheFaxTasksTopic()
         {
             using (var host = new TestHost())
             {
                 Open(host);
-                var log = new Log();
-                Trace.Listeners.Add(log);
-                try { Get<ToolStripButton>(host.Main, "_help").PerformClick(); }
-                finally { Trace.Listeners.Remove(log); }
-                Assert.Contains("Help topic FaxTasks: 1007", log.Text.ToString());
+                Assert.Contains("Help topic FaxTasks: 1007", TestHost.Traced(() => Get<ToolStripButton>(host.Main, "_help").PerformClick()));
             }
         }
 

@@ -100,6 +100,17 @@ namespace ZenvaRex.Tests
             return shown;
         }
 
+        /// <summary>What the step logged through the debug log (the help look-ups, for one).</summary>
+        public static string Traced(Action step)
+        {
+            var trace = new StringWriter();
+            var listener = new System.Diagnostics.TextWriterTraceListener(trace);
+            System.Diagnostics.Trace.Listeners.Add(listener);
+            try { step(); }
+            finally { System.Diagnostics.Trace.Listeners.Remove(listener); }
+            return trace.ToString();
+        }
+
         /// <summary>An answer that closes the form with this result.</summary>
         public static Action<Form> Press(DialogResult result)
         {
