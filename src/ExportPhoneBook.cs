@@ -338,7 +338,6 @@ namespace ZenvaRex {
 			this.btnOk.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
 			this.btnOk.BackColor = System.Drawing.Color.White;
 			this.btnOk.Cursor = System.Windows.Forms.Cursors.Hand;
-			this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
 			resources.ApplyResources(this.btnOk, "btnOk");
 			this.btnOk.ForeColor = System.Drawing.Color.White;
 			this.btnOk.Name = "btnOk";
@@ -457,8 +456,7 @@ namespace ZenvaRex {
 					string message = _resourceMgr.GetString("res_err_no_file_permission");
 					OOVMessageBox.Show(caption,message,OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Hand);
     				tbxBrowse.Focus(); // set focus back to the tbxBrowse box		
-					// btnOk has DialogResult OK, so resetting it to None keeps the dialog open
-					// after the warning.
+					// btnOk carries no DialogResult, so the dialog stays open after the warning.
 					this.DialogResult = DialogResult.None;	// stay in this dialog
 				} // UnauthorizedAccessException
 				catch (Exception exc) {
@@ -472,6 +470,8 @@ namespace ZenvaRex {
 				} // Exception
 			} // if: _fileStream dictry
 			/* --- END: try to open the file --- */
+			if (_fileStream != null)
+				this.DialogResult = DialogResult.OK;
 		}
 
 		private void tbxBrowse_TextChanged(object sender, System.EventArgs e) {

@@ -115,8 +115,7 @@ namespace ZenvaRex
                 OOVMessageBox.Show(_resourceMgr.GetString("res_HP_ToolboxFX"), _resourceMgr.GetString("res_email_invalid_address"), OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Warning);
                 txtEmailAddress.SelectAll();
                 txtEmailAddress.Focus();
-                // btnOk's DialogResult is OK, so without resetting it here the click would close
-                // the form.
+                // btnOk carries no DialogResult, so the form stays open until the address is taken.
                 this.DialogResult = System.Windows.Forms.DialogResult.None; //to keep dialog open
                 return;
             }
@@ -131,6 +130,7 @@ namespace ZenvaRex
             ThreadStart myThreadDelegate = new ThreadStart(_sendEmailFunction.SendTestEmail);
             Thread newExportThread = new Thread(myThreadDelegate);
             newExportThread.Start();
+            this.DialogResult = System.Windows.Forms.DialogResult.OK;
         }
 
         public class SendEmailFunction
@@ -345,7 +345,6 @@ namespace ZenvaRex
             this.btnOk.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
             this.btnOk.BackColor = System.Drawing.Color.White;
             this.btnOk.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
             resources.ApplyResources(this.btnOk, "btnOk");
             this.btnOk.ForeColor = System.Drawing.Color.White;
             this.btnOk.Name = "btnOk";

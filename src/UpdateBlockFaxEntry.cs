@@ -136,7 +136,7 @@ namespace ZenvaRex
                                    OOVMessageBoxButtons.OK,
                                    OOVMessageBoxImageType.EXCLAMATION);
 
-                // Cancels the OK button's DialogResult.OK so the dialog stays open.
+                // The OK button carries no DialogResult, so the dialog stays open.
                 this.DialogResult = DialogResult.None;
 
                 this.txtName.Focus();
@@ -181,9 +181,11 @@ namespace ZenvaRex
                     this.txtFaxID.Focus();
                     this.DialogResult = DialogResult.None;
                     // Stops at the first match so the message appears once.
-                    break;
+                    return;
                 }
             }
+
+            this.DialogResult = DialogResult.OK;
         }
 
         #endregion  // "Event Handlers"
@@ -317,7 +319,6 @@ namespace ZenvaRex
             this.btnOk.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
             this.btnOk.BackColor = System.Drawing.Color.White;
             this.btnOk.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
             resources.ApplyResources(this.btnOk, "btnOk");
             this.btnOk.ForeColor = System.Drawing.Color.White;
             this.btnOk.Name = "btnOk";

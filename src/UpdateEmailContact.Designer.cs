@@ -135,7 +135,6 @@ this.btnCancel.UseVisualStyleBackColor = false;
 this.btnOk.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
 this.btnOk.BackColor = System.Drawing.Color.White;
 this.btnOk.Cursor = System.Windows.Forms.Cursors.Hand;
-this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
 resources.ApplyResources(this.btnOk, "btnOk");
 this.btnOk.ForeColor = System.Drawing.Color.White;
 this.btnOk.Name = "btnOk";

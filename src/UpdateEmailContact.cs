@@ -130,8 +130,8 @@ namespace ZenvaRex
                 OOVMessageBox.Show(_resourceMgr.GetString("res_HP_ToolboxFX"), _resourceMgr.GetString("res_update_email_contact_empty"), OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Information);
                 txtName.SelectAll();
                 txtName.Focus();
-                // btnOk carries DialogResult.OK, so the form would close once this handler
-                // returns; resetting it to None keeps the dialog open for correction.
+                // btnOk carries no DialogResult; the form closes only at the OK set below, so the
+                // dialog stays open for correction.
                 this.DialogResult = DialogResult.None;
                 return;
             }

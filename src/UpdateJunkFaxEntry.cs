@@ -124,6 +124,10 @@ namespace ZenvaRex
                 txtFaxID.SelectAll();
                 txtFaxID.Focus();
             }
+            else
+            {
+                this.DialogResult = DialogResult.OK;
+            }
         }
 
         #endregion  // "Event Handlers"
@@ -184,7 +188,6 @@ namespace ZenvaRex
             // btnOk
             // 
             this.btnOk.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
-            this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
             resources.ApplyResources(this.btnOk, "btnOk");
             this.btnOk.Name = "btnOk";
             this.btnOk.Click += new System.EventHandler(this.OnOkButtonClick);

@@ -120,8 +120,8 @@ namespace ZenvaRex
         #region Event Handlers
 
         /// <summary>
-        /// The OK button carries DialogResult.OK and would close the form. Setting None keeps it
-        /// open so the user can correct the field. The Cancel button closes with
+        /// The OK button carries no DialogResult: the form closes with OK only on a valid entry
+        /// and stays open so the user can correct the field. The Cancel button closes with
         /// DialogResult.Retry, so callers test for OK.
         /// </summary>
         private void OnOkButtonClick(object sender, System.EventArgs e)
@@ -129,6 +129,10 @@ namespace ZenvaRex
             if (!IsValidEntry(txtName.Text, txtFaxID.Text))
             {
                 this.DialogResult = DialogResult.None;
+            }
+            else
+            {
+                this.DialogResult = DialogResult.OK;
             }
         }
 
@@ -310,7 +314,6 @@ namespace ZenvaRex
             this.btnOk.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
             this.btnOk.BackColor = System.Drawing.Color.White;
             this.btnOk.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
             resources.ApplyResources(this.btnOk, "btnOk");
             this.btnOk.ForeColor = System.Drawing.Color.White;
             this.btnOk.Name = "btnOk";

@@ -22,7 +22,7 @@ namespace ZenvaRex.Tests
 
         private static EmailConfigurationControl Page(TestHost host) { return (EmailConfigurationControl)host.Main.CurrentPage; }
 
-        private static void Fill(EmailConfigurationControl page, string gateway, string port, string from)
+        internal static void Fill(EmailConfigurationControl page, string gateway, string port, string from)
         {
             Get<RadioButton>(page, "radioBtnEnableEmail").PerformClick();
             C(page, "textBoxSMTPGateway").Text = gateway;
@@ -170,7 +170,7 @@ namespace ZenvaRex.Tests
         }
 
         /// <summary>Accepts one SMTP session on 127.0.0.1 and returns the lines the client sent.</summary>
-        private static Task<string> SmtpListener(out int port)
+        internal static Task<string> SmtpListener(out int port)
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();

@@ -24,7 +24,7 @@ namespace ZenvaRex.Tests
             return new EmailContacts { MaxContacts = max, ContactList = entries.Select(e => e.Split('|')).Select(e => new EmailContactsListEntry { EntryID = uint.Parse(e[0]), Name = e[1], EmailAddress = e[2] }).ToArray() };
         }
 
-        private static EmailContactsControl Open(TestHost host, uint max, params string[] entries)
+        internal static EmailContactsControl Open(TestHost host, uint max, params string[] entries)
         {
             host.Device.Save(Contacts(max, entries));
             var page = host.Main.ShowPage<EmailContactsControl>();
@@ -57,7 +57,7 @@ namespace ZenvaRex.Tests
             Click(page, "btnAdd");
         }
 
-        private static void Select(EmailContactsControl page, int index)
+        internal static void Select(EmailContactsControl page, int index)
         {
             List(page).SelectedItems.Clear();
             List(page).Items[index].Selected = true;
