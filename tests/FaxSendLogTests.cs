@@ -48,11 +48,19 @@ namespace ZenvaRex.Tests
             return ((PersistedString)PersistenceManager.GetObject(host.Device.PortName, IFaxConstants.FaxLogSendSortOrder)).StringValue;
         }
 
+        /// <summary>A click on the column's header, at its left edge (the grid takes the focus first,
+        /// as a user's click gives it).</summary>
         private static void ClickHeader(FaxSendLogControl page, int column)
         {
             var grid = Get<DataGrid>(page, "dataFaxSendLog");
-            Rectangle cell = grid.GetCellBounds(0, column);
-            var click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y - 8, 0);
+            int x = Enumerable.Range(0, grid.Width).First(at => grid.HitTest(at, 5).Column == column);
+            Click(grid, new Point(x, 5));
+        }
+
+        private static void Click(DataGrid grid, Point at)
+        {
+            var click = new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0);
+            grid.Select();
             Call(grid, "OnMouseDown", click);
             Call(grid, "OnMouseUp", click);
         }
@@ -83,6 +91,28 @@ namespace ZenvaRex.Tests
                 Assert.Empty(Jobs(page));
                 Assert.True(Get<Label>(page, "lblNoFaxLogEntries").Visible);
                 Assert.Equal("The fax log holds no sent faxes.", Get<Label>(page, "lblNoFaxLogEntries").Text);
+            }
+        }
+
+        [Fact]
+        public void LogWithoutSentFaxesTakesClicksAndShowsSentFaxesAfterRefresh()
+        {
+            using (var host = new TestHost())
+            {
+                WriteLog(host, "Receive|7|20260105111547|555-0199|1|res_fax_result_ok");
+                FaxSendLogControl page = Open(host);
+                var grid = Get<DataGrid>(page, "dataFaxSendLog");
+                ClickHeader(page, 0);
+                Assert.Equal("DateTime ASC", StoredSort(host));
+                WriteLog(host, "Receive|7|20260105111547|555-0199|1|res_fax_result_ok", "Send|8|20260105120000|555-0108|2|res_fax_result_ok", "Send|9|20260105130000|555-0109|1|res_fax_result_ok");
+                Get<ToolStripItem>(host.Main, "_refresh").PerformClick();
+                Assert.False(Get<Label>(page, "lblNoFaxLogEntries").Visible);
+                Assert.Equal(new[] { "8", "9" }, Jobs(page));
+                Rectangle second = grid.GetCellBounds(1, 2);
+                Click(grid, new Point(second.X + 5, second.Y + 5));
+                Assert.Equal(1, grid.CurrentRowIndex);
+                ClickHeader(page, 0);
+                Assert.Equal(new[] { "9", "8" }, Jobs(page));
             }
         }
 

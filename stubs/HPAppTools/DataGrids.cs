@@ -30,22 +30,42 @@ namespace Com.HP.App.HPAppTools
             PerformLayout();
         }
 
-        protected override void OnDataSourceChanged(EventArgs e)
+        /// <summary>The bound list. The grid hears of the list's changes before its currency manager
+        /// does, so that a row added to an empty list is laid out before the current row moves onto it.</summary>
+        public new object DataSource
         {
-            base.OnDataSourceChanged(e);
-            IBindingList list = DataSource as IBindingList;
-            if (list != null)
+            get { return base.DataSource; }
+            set
             {
-                list.ListChanged -= ListChanged;
-                list.ListChanged += ListChanged;
+                IBindingList list = value as IBindingList;
+                if (list != null)
+                {
+                    list.ListChanged -= ListChanged;
+                    list.ListChanged += ListChanged;
+                }
+                base.DataSource = value;
             }
         }
 
-        /// <summary>Paints the rows again when the list is reordered (its sort set from outside).</summary>
+        /// <summary>Paints the rows again when the list is reordered (its sort set from outside), and
+        /// binds the list again when its first row is added, which lays the rows out (Mono's grid
+        /// would otherwise move onto that row before it has laid it out).</summary>
         private void ListChanged(object sender, ListChangedEventArgs e)
         {
             if (e.ListChangedType == ListChangedType.Reset)
                 Invalidate();
+            else if (e.ListChangedType == ListChangedType.ItemAdded && sender == base.DataSource && ListManager.Count == 1)
+            {
+                base.DataSource = null;
+                base.DataSource = sender;
+            }
+        }
+
+        /// <summary>Taking the focus edits the current cell: not when there is no row.</summary>
+        protected override void OnEnter(EventArgs e)
+        {
+            if (ListManager == null || ListManager.Count > 0)
+                base.OnEnter(e);
         }
     }
 
