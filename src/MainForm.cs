@@ -144,23 +144,31 @@ namespace ZenvaRex
         /// reports the outcome.</summary>
         public void Restore(string path)
         {
-            string xml = File.ReadAllText(path);
-            var document = new XmlDocument();
-            document.LoadXml(xml);
             StringFactory strings = ((ViewProcessor)Device["ViewProcessor"]).StringFactory;
-            Func<ISetXmlElements> restorer;
-            if (!_restorers.TryGetValue(document.DocumentElement.LocalName, out restorer))
+            try
             {
-                OOVMessageBox.Show(strings.GetString("res_HP_ToolboxFX"), strings.GetString("res_restore_unknown"), OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
-                return;
+                string xml = File.ReadAllText(path);
+                var document = new XmlDocument();
+                document.LoadXml(xml);
+                Func<ISetXmlElements> restorer;
+                if (!_restorers.TryGetValue(document.DocumentElement.LocalName, out restorer))
+                {
+                    OOVMessageBox.Show(strings.GetString("res_HP_ToolboxFX"), strings.GetString("res_restore_unknown"), OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
+                    return;
+                }
+                ISetXmlElements target = restorer();
+                target.SetElements(Device, xml);
+                int code;
+                if (int.TryParse(target.LastError, out code))
+                    ErrorManager.ShowAndLogError(code, Device.ModelName);
+                else
+                    OOVMessageBox.Show(strings.GetString("res_HP_ToolboxFX"), strings.GetString("res_restore_done"), OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Information);
             }
-            ISetXmlElements target = restorer();
-            target.SetElements(Device, xml);
-            int code;
-            if (int.TryParse(target.LastError, out code))
-                ErrorManager.ShowAndLogError(code, Device.ModelName);
-            else
-                OOVMessageBox.Show(strings.GetString("res_HP_ToolboxFX"), strings.GetString("res_restore_done"), OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Information);
+            catch (Exception)
+            {
+                // A file that cannot be read or parsed, and a failure the restore class hands on.
+                OOVMessageBox.Show(strings.GetString("res_HP_ToolboxFX"), strings.GetString("res_restore_unknown"), OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
+            }
         }
     }
 }

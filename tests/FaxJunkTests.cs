@@ -184,5 +184,22 @@ namespace ZenvaRex.Tests
                 Assert.Equal(new[] { "555 0100", "555 0199" }, Rows(host.Main.ShowPage<FaxJunkCSID>()));
             }
         }
+
+        [Fact]
+        public void RestoreReportsAFileItCannotRestoreAndLeavesTheDeviceAsItWas()
+        {
+            using (var host = new TestHost())
+            {
+                string file = Path.Combine(host.StateFolder, "restore.xml");
+                string before = File.ReadAllText(Path.Combine(host.StateFolder, "BlockFaxes.xml"));
+                foreach (string xml in new[] { "<BlockFaxes><BlockedFax><FaxNumber>555 01", "<BlockFaxes xmlns=\"urn:other\"><BlockedFax><FaxNumber>555 0100</FaxNumber></BlockedFax></BlockFaxes>" })
+                {
+                    File.WriteAllText(file, xml);
+                    Assert.Equal(new[] { "This file holds no settings that can be restored." }, Modal(() => host.Main.Restore(file), OK));
+                    Assert.Equal(before, File.ReadAllText(Path.Combine(host.StateFolder, "BlockFaxes.xml")));
+                }
+                Assert.True(host.Main.Visible);
+            }
+        }
     }
 }
