@@ -19,7 +19,7 @@ namespace ZenvaRex
     /// <summary>
     /// A Control class for managing the Blocking fax number page.
     /// </summary>
-    public class FaxBlockCSID : UserControl, IPrintablePage, IRefreshable, IPageSwitch, IDeviceError
+    public class FaxBlockCSID : UserControl, IPrintablePage, IRefreshable, INeedsHelp, IPageSwitch, IDeviceError
     {
         #region Fields
         private StringFactory _resourceMgr;
@@ -445,6 +445,16 @@ namespace ZenvaRex
             else
             {
                 checkForError(xmlObjectManager.CurrentResponseCode, _theDevice.ModelName, _resourceMgr.GetString("res_Junk_Faxes"));
+            }
+        }
+
+        public bool SupportsHelp
+        {
+            get
+            {
+                ViewProcessor viewProcessor = (ViewProcessor)_theDevice["ViewProcessor"];
+                // A missing "SupportsHelp" key counts as supported.
+                return !viewProcessor.ValueList.ContainsKey("SupportsHelp") || (bool)viewProcessor.ValueList["SupportsHelp"];
             }
         }
 

@@ -182,6 +182,20 @@ namespace ZenvaRex.Tests
         }
 
         [Fact]
+        public void ToolbarHelpAsksForTheBlockingTopic()
+        {
+            using (var host = new TestHost())
+            {
+                host.Main.ShowPage<FaxBlockCSID>();
+                var help = Get<ToolStripItem>(host.Main, "_help");
+                Assert.True(help.Enabled);
+                string trace = Traced(() => help.PerformClick());
+                Assert.Contains("Help topic FaxBlocking: 1003", trace);
+                Assert.Contains(System.IO.Path.Combine(host.StateFolder, "help/toolbox.chm"), trace);
+            }
+        }
+
+        [Fact]
         public void AsksBeforeLeavingUnsavedChanges()
         {
             using (var host = new TestHost())
