@@ -7,6 +7,7 @@ using Com.HP.HPXML.PLSXML;
 using Xunit;
 using static ZenvaRex.Tests.TestHost;
 
+#pragma warning disable xUnit1031 // the dialogs run on this (UI) thread; the SMTP session is awaited by blocking
 namespace ZenvaRex.Tests
 {
     public class EntryDialogTests
@@ -61,8 +62,7 @@ namespace ZenvaRex.Tests
                 Assert.Equal("bob@example.org", Get<ListView>(contacts, "lstEmailContacts").Items[0].SubItems[2].Text);
                 Assert.True(Get<Button>(contacts, "btnApply").Enabled);
 
-                var faxes = new BlockFaxes { BlockedFaxes = new[] { new BlockedFaxType { Name = "A", FaxNumber = "555 0100" }, new BlockedFaxType { Name = "B", FaxNumber = "555 0199" } } };
-                host.Device.Save(faxes);
+                host.Device.Save(new BlockFaxes { BlockedFaxes = new[] { new BlockedFaxType { Name = "A", FaxNumber = "555 0100" }, new BlockedFaxType { Name = "B", FaxNumber = "555 0199" } } });
                 foreach (Func<Control> show in new Func<Control>[] { () => Leave<FaxBlockCSID>(host), () => Leave<FaxJunkCSID>(host) })
                 {
                     Control page = show();
