@@ -31,6 +31,10 @@ namespace ZenvaRex
 			// Handle that will be assigned and can be used by the main thread to
 			// stop the RWP thread using RegisteredWaitHandle.Unregister()
 			public RegisteredWaitHandle Handle = null;
+			// The wait object the timeout is registered on; closed when the work ends
+			public ManualResetEvent Event = null;
+			// Set to 1 by the first of the work and the timeout to end; only that one closes the form
+			public int Ended = 0;
 		}
 		delegate void CloseWindowCallback();
 		private CloseWindowCallback closeWindow;
@@ -43,6 +47,7 @@ namespace ZenvaRex
 		private object _dynObj;
 		private string _pageName;
 		private Hashtable _pbSetEntries;
+		private ArrayList _dirtyTags = new ArrayList();
 		private string _error;
 		private bool _testMode;
 		private string _saveLoadMsg;
@@ -138,8 +143,8 @@ namespace ZenvaRex
 		}
 
 		/// <summary>
-		/// Collects only entries flagged dirty and clears each flag as it is collected, before
-		/// anything is sent to the device. Column 0 is the code, 1 the name and 2 the fax number.
+		/// Collects only entries flagged dirty; SetPhoneBook clears their flags once the device
+		/// has taken them without error. Column 0 is the code, 1 the name and 2 the fax number.
 		/// Both keys are always present, with empty lists when nothing is dirty.
 		/// </summary>
 		private Hashtable GetPhoneBookEntries(ListView phoneBookTable)
@@ -199,8 +204,8 @@ namespace ZenvaRex
 						dialEntryType.GroupEntries = null;
 						pbEntries.Add(dialEntryType);
 					}
-					// Indicate that this particular entry has been saved
-					tagInfo.EntryDirty = false;
+					// Marked saved only after the device has taken it
+					_dirtyTags.Add(tagInfo);
 				}
 			}
 
@@ -241,30 +246,38 @@ namespace ZenvaRex
 		private void ReadObject(object obj)
 		{
 			TaskInfo ti = new TaskInfo();
+			object dynObj = null;
 			try
 			{
 				ti.OtherInfo = "Read Phone Book";
 				RegisterForTimeout(ti);
 				int intTimeout = (int)Preferences.GetValue("PhoneBookConnectionTimeout");
-				_dynObj = AppUtilities.GetDynamicObject(_theDevice, _pageName, intTimeout, ref _error);
+				dynObj = AppUtilities.GetDynamicObject(_theDevice, _pageName, intTimeout, ref _error);
 			}
 			catch(Exception ex)
 			{
 				DebugOutput.WriteLine("Waiting.ReadObject exception: {0}", 1, new object[] { ex.Message });
+				_error = "904";
 			}
 			finally
 			{
 				// Cancel the pending timeout before closing, so a timeout that has not started yet
 				// cannot report an error after the work has ended.
 				if (ti.Handle != null) ti.Handle.Unregister( null );
-				// This runs on a pool thread, and Close must run on the thread that owns the form.
-				if (this.InvokeRequired)
+				if (ti.Event != null) ti.Event.Close();
+				// After a timeout has closed the form, the late answer is dropped and the form left alone.
+				if (Interlocked.Exchange(ref ti.Ended, 1) == 0)
 				{
-					this.Invoke(closeWindow);
-				}
-				else
-				{
-					CloseWindow();
+					_dynObj = dynObj;
+					// This runs on a pool thread, and Close must run on the thread that owns the form.
+					if (this.InvokeRequired)
+					{
+						this.Invoke(closeWindow);
+					}
+					else
+					{
+						CloseWindow();
+					}
 				}
 			}
 		}
@@ -281,6 +294,7 @@ namespace ZenvaRex
 			// that will never be signaled, since it's a wait object
 			// that isn't doing anything different than normal operation
 			ManualResetEvent evtFooBar = new ManualResetEvent(false);
+			ti.Event = evtFooBar;
 
 			int timeoutValue = 0; // Default is 30 seconds
 
@@ -319,6 +333,8 @@ namespace ZenvaRex
 			// Cancel the RegisterWaitForSingleObject since we're now in the
 			// thread that it called
 			if (ti.Handle != null) ti.Handle.Unregister( null );
+			// The work ended first and has closed the form.
+			if (Interlocked.Exchange(ref ti.Ended, 1) == 1) return;
 			if (!timedOut)
 			{
 				// If called on time, this function will get called because the event was
@@ -392,21 +408,31 @@ namespace ZenvaRex
 					int intTimeout = (int)Preferences.GetValue("PhoneBookConnectionTimeout");
 					AppUtilities.SetDynamicXMLElements(_theDevice, mfgRequestGroup, intTimeout, ref _error);
 				}
+				// Indicate that the collected entries have been saved
+				if (_error == null)
+				{
+					foreach (TagEntryInfo tagInfo in _dirtyTags) tagInfo.EntryDirty = false;
+				}
 			}
 			catch(Exception ex)
 			{
 				DebugOutput.WriteLine("Waiting.SetPhoneBook exception: {0}", 1, new object[] { ex.Message });
+				_error = "904";
 			}
 			finally
 			{
 				if (ti.Handle != null) ti.Handle.Unregister( null );
-				if (this.InvokeRequired)
+				if (ti.Event != null) ti.Event.Close();
+				if (Interlocked.Exchange(ref ti.Ended, 1) == 0)
 				{
-					this.Invoke(closeWindow);
-				}
-				else
-				{
-					CloseWindow();
+					if (this.InvokeRequired)
+					{
+						this.Invoke(closeWindow);
+					}
+					else
+					{
+						CloseWindow();
+					}
 				}
 			}
 		}		

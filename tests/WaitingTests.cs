@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Com.HP.HPXML.PLSXML;
 using Xunit;
@@ -67,6 +68,56 @@ namespace ZenvaRex.Tests
                 Assert.Equal(new[] { "1 Ann 555 0101 ", "2 Bob 555 0202 ", "3 Sales  1,2,4", "4 Dee 555 0404 " },
                     stored.Select(s => s.EntryID + " " + s.Name + " " + s.FaxNumber + " " + s.GroupEntries));
                 Assert.All(list.Items.Cast<ListViewItem>(), item => Assert.False(((TagEntryInfo)item.Tag).EntryDirty));
+            }
+        }
+
+        [Fact]
+        public void AFailedSaveOrReadIsReportedAndTheRowsStayToSend()
+        {
+            using (var host = new TestHost())
+            {
+                var list = new ListView();
+                list.Items.Add(Row("1", "Ann", "555 0101", true));
+                host.Device.SetSetting("Connected", "false");
+                using (var wait = new Waiting(host.Device, list))
+                {
+                    wait.ShowDialog();
+                    Assert.Equal("904", wait.LastError);
+                }
+                Assert.True(((TagEntryInfo)list.Items[0].Tag).EntryDirty);
+                host.Device.SetSetting("Connected", "true");
+                File.WriteAllText(Path.Combine(host.StateFolder, "FaxPhoneBook.xml"), "not a phone book");
+                using (var wait = new Waiting(host.Device, list))
+                {
+                    wait.ShowDialog();
+                    Assert.Equal("904", wait.LastError);
+                }
+                using (var wait = new Waiting(host.Device, "FaxPhoneBook", null))
+                {
+                    wait.ShowDialog();
+                    Assert.Equal("904", wait.LastError);
+                }
+                Assert.True(((TagEntryInfo)list.Items[0].Tag).EntryDirty);
+            }
+        }
+
+        [Fact]
+        public void ADeviceThatAnswersAfterTheTimeoutLeavesTheClosedDialogAlone()
+        {
+            using (var host = new TestHost("PhoneBookTimeout=300"))
+            using (var wait = new Waiting(host.Device, "FaxPhoneBook", null))
+            {
+                // A pipe in place of the stored phone book: the read waits until it is written.
+                string pipe = Path.Combine(host.StateFolder, "FaxPhoneBook.xml");
+                File.Delete(pipe);
+                Process.Start("mkfifo", pipe).WaitForExit();
+                wait.ShowDialog();
+                Assert.Equal("904", wait.LastError);
+                Process.Start("sh", "-c 'echo \"<FaxPhoneBook/>\" > " + pipe + "'").WaitForExit();
+                Thread.Sleep(1000);
+                // The late answer stays out of the closed dialog (the program also died on its call into the form).
+                Assert.Null(wait.DynamicObject);
+                Assert.Equal("904", wait.LastError);
             }
         }
 
