@@ -325,17 +325,19 @@ namespace ZenvaRex
                     // error dialog follows.
                     while(xmlObjectManager.CurrentResponseCode!=null && xmlObjectManager.CurrentResponseCode.Equals("401"))
                     {
-                        PasswordForm pf = new PasswordForm(_theDevice);
-                        pf.Password = xmlObjectManager.Password;
-                        if (pf.ShowDialog() == DialogResult.OK)
+                        using (PasswordForm pf = new PasswordForm(_theDevice))
                         {
-                            xmlObjectManager.Password = pf.Password;
-                            faxBlockListElementMapper.WriteSettings(XmlObjectManager.SetType.COLLECTIVE);
-                        }
-                        else
-                        {
-                            errorHandled=true;
-                            break;
+                            pf.Password = xmlObjectManager.Password;
+                            if (pf.ShowDialog() == DialogResult.OK)
+                            {
+                                xmlObjectManager.Password = pf.Password;
+                                faxBlockListElementMapper.WriteSettings(XmlObjectManager.SetType.COLLECTIVE);
+                            }
+                            else
+                            {
+                                errorHandled=true;
+                                break;
+                            }
                         }
                         // A second 401 after a new password means it was wrong. Warn, then the
                         // loop asks again.
@@ -491,8 +493,9 @@ namespace ZenvaRex
                 }
                 catch (Exception e)
                 {
-                    // A printing failure is only logged; the user sees no message.
+                    // A printing failure is logged and shown to the user.
                     DebugOutput.WriteLine("FaxBlockCSID.PrintPage(): {0}", DebugOutput.TraceLevel.Error, e.Message);
+                    OOVMessageBox.Show(_resourceMgr.GetString("res_HP_ToolboxFX"), _resourceMgr.GetString("res_print_failed"), OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
                 }
             }
         }

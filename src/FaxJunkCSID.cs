@@ -251,17 +251,19 @@ namespace ZenvaRex
 					// leaves the loop with nothing sent and no error shown.
 					while (xmlObjectManager.CurrentResponseCode != null && xmlObjectManager.CurrentResponseCode.Equals("401"))
 					{
-						HPLaserJet.PasswordForm passwordForm = new HPLaserJet.PasswordForm(this._theDevice);
-						passwordForm.Password = xmlObjectManager.Password;
-						if (passwordForm.ShowDialog() == DialogResult.OK)
+						using (HPLaserJet.PasswordForm passwordForm = new HPLaserJet.PasswordForm(this._theDevice))
 						{
-							xmlObjectManager.Password = passwordForm.Password;
-							faxBlockListElementMapper.WriteSettings(XmlObjectManager.SetType.Put);
-						}
-						else
-						{
-							cancelled = true;
-							break;
+							passwordForm.Password = xmlObjectManager.Password;
+							if (passwordForm.ShowDialog() == DialogResult.OK)
+							{
+								xmlObjectManager.Password = passwordForm.Password;
+								faxBlockListElementMapper.WriteSettings(XmlObjectManager.SetType.Put);
+							}
+							else
+							{
+								cancelled = true;
+								break;
+							}
 						}
 						// A rejected password shows a message, and the loop then asks again.
 						if (xmlObjectManager.CurrentResponseCode != null && xmlObjectManager.CurrentResponseCode.Equals("401"))
@@ -398,8 +400,9 @@ namespace ZenvaRex
 				}
 				catch (Exception ex)
 				{
-					// Print failures are only logged, never shown to the user.
+					// Print failures are logged and shown to the user.
 					DebugOutput.WriteLine("FaxBlockCSID.PrintPage(): {0}", 3, new object[] { ex.Message });
+					OOVMessageBox.Show(this._resourceMgr.GetString("res_HP_ToolboxFX"), this._resourceMgr.GetString("res_print_failed"), OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
 				}
 			}
 		}

@@ -228,8 +228,8 @@ namespace ZenvaRex
 
         /// <summary>
         /// A click on the header of the current sort column flips its direction, and a new column
-        /// starts ascending. The grid column index is used to read table columns, which relies on
-        /// the first five table columns having the same order as the column styles.
+        /// starts ascending. The clicked column is named by its column style, which still holds
+        /// after printing has taken the job number style out of the grid.
         /// </summary>
         private void dataFaxSendLog_MouseUp(object sender, MouseEventArgs e)
         {
@@ -240,7 +240,7 @@ namespace ZenvaRex
             if (hit.Type == DataGrid.HitTestType.ColumnHeader)
             {
                 DataView faxLogView = faxSendLogTable.DefaultView;
-                string column = faxSendLogTable.Columns[hit.Column].ColumnName;
+                string column = dataGridTableStyleSendLog.GridColumnStyles[hit.Column].MappingName;
 
                 PersistedString sortExpressionContainer = (PersistedString)PersistenceManager.GetObject(_theDevice.PortName,IFaxConstants.FaxLogSendSortOrder);
 
@@ -401,9 +401,9 @@ namespace ZenvaRex
                 }
                 catch (Exception ex)
                 {
-                    // Print failures are only written to debug output, and the user sees no
-                    // message.
+                    // Print failures are written to debug output and shown to the user.
                     DebugOutput.WriteLine("FaxSendLogControl.PrintFaxSendLogControl(): {0}", 3, ex.Message);
+                    OOVMessageBox.Show(_resourceMgr.GetString("res_HP_ToolboxFX"), _resourceMgr.GetString("res_print_failed"), OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
                 }
             }
         }

@@ -409,16 +409,17 @@ namespace ZenvaRex
 			/** Prompt for password when user does not have remote admin permission **/
 			while(_error != null && _error.Equals("401"))
 			{
-				HPLaserJet.PasswordForm pwdForm = new HPLaserJet.PasswordForm(_theDevice);
-
-				if(pwdForm.ShowDialog() == DialogResult.OK )
+				using (HPLaserJet.PasswordForm pwdForm = new HPLaserJet.PasswordForm(_theDevice))
 				{
-					_receiveSettings.ChangeFaxSettings(_theDevice, frs, pwdForm.Password, ref _error);
-				}
-				else
-				{
-					exitCalled = true;
-					break;
+					if(pwdForm.ShowDialog() == DialogResult.OK )
+					{
+						_receiveSettings.ChangeFaxSettings(_theDevice, frs, pwdForm.Password, ref _error);
+					}
+					else
+					{
+						exitCalled = true;
+						break;
+					}
 				}
 				if (_error != null && _error.Equals("401"))
 				{
@@ -507,22 +508,23 @@ namespace ZenvaRex
 
 			}
 			Panel panel = (Panel)sender;
-			Graphics formGraphics = panel.CreateGraphics();
-			Pen pen1 = new Pen(ControlPaint.Light(BackColor));
-			
-			// Right and Bottom are one past the last pixel, so 1 is taken off to keep the border
-			// inside the client area.
-			Rectangle rect = panel.ClientRectangle;
-			 Point LeftTop = new Point(rect.Left, rect.Top);
+			using (Graphics formGraphics = panel.CreateGraphics())
+			using (Pen pen1 = new Pen(ControlPaint.Light(BackColor)))
+			{
+				// Right and Bottom are one past the last pixel, so 1 is taken off to keep the border
+				// inside the client area.
+				Rectangle rect = panel.ClientRectangle;
+				Point LeftTop = new Point(rect.Left, rect.Top);
 				Point RightTop = new Point(rect.Right - 1, rect.Top);
 				Point LeftBottom = new Point(rect.Left, rect.Bottom - 1);
 				Point RightBottom = new Point(rect.Right - 1, rect.Bottom - 1);
 
 				formGraphics.DrawLine(pen1, LeftTop, RightTop);
 				formGraphics.DrawLine(pen1, LeftTop, LeftBottom);
- 
+
 				formGraphics.DrawLine(pen1, RightTop, RightBottom);
 				formGraphics.DrawLine(pen1, LeftBottom, RightBottom);
+			}
 		}
 		#endregion
 		
@@ -566,7 +568,8 @@ namespace ZenvaRex
 
 
 					// The branches below also re-enable controls that an earlier
-					// secondary-receiver state may have disabled.
+					// secondary-receiver state may have disabled, receive-to-PC only where the
+					// check above allows it.
 					if(frs.ReceiveToPC)
 					{
 						string myID = AppUtilities.ComputerName + "_" + _theDevice.PortName;
@@ -577,6 +580,10 @@ namespace ZenvaRex
 							txtFaxForwardNumber.Enabled = false;
 							rbReceiveFaxes.Checked = true;
 							chkReceiveFaxMessage.Checked = frs.DisplayMsgWhenFaxUploaded;
+							rbPrintFaxes.Enabled = true;
+							rbReceiveFaxes.Enabled = enableNetworkReceiveToPC || !_theDevice.IsNetworked;
+							chkReceiveFaxMessage.Enabled = true;
+							rbFaxForward.Enabled = true;
 						}
 						else	//currently set as Secondary Receiver for fax
 						{
@@ -598,9 +605,9 @@ namespace ZenvaRex
 						txtFaxForwardNumber.Text = frs.FaxForwardNumber;
 
 						rbPrintFaxes.Enabled = true;
-						chkPrintMessage.Enabled = true;					
-						rbReceiveFaxes.Enabled = true;
-						chkReceiveFaxMessage.Enabled = true; 
+						chkPrintMessage.Enabled = false;
+						rbReceiveFaxes.Enabled = enableNetworkReceiveToPC || !_theDevice.IsNetworked;
+						chkReceiveFaxMessage.Enabled = false;
 						rbFaxForward.Enabled = true;
 						lblFaxForwardNum.Enabled = true;
 						txtFaxForwardNumber.Enabled = true;
@@ -615,7 +622,7 @@ namespace ZenvaRex
 						txtFaxForwardNumber.Enabled = false;
 						rbPrintFaxes.Enabled = true;
 						chkPrintMessage.Enabled = true;					
-						rbReceiveFaxes.Enabled = true;
+						rbReceiveFaxes.Enabled = enableNetworkReceiveToPC || !_theDevice.IsNetworked;
 						chkReceiveFaxMessage.Enabled = false; 
 						rbFaxForward.Enabled = true;
 						lblFaxForwardNum.Enabled = false;
@@ -693,9 +700,13 @@ namespace ZenvaRex
 				printForm.HeaderContainer = new PrintHeader(_resourceMgr.GetString("res_pos_fax_tasks_title"));
 				printForm.PrinterSettings = printDialog.PrinterSettings;
 
-				// Print failures are only logged, not shown to the user.
+				// Print failures are logged and shown to the user.
 				try { printForm.Print(); }
-				catch (Exception ex) { HPDebug.DebugOutput.WriteLine("FaxTasksControl.PrintFaxTasksControl(): {0}", 3, ex.Message); }
+				catch (Exception ex)
+				{
+					HPDebug.DebugOutput.WriteLine("FaxTasksControl.PrintFaxTasksControl(): {0}", 3, ex.Message);
+					OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), _resourceMgr.GetString("res_print_failed"), OOVMessageBoxButtons.OK, OOVMessageBoxImageType.exclamation);
+				}
 			}
 		}
 

@@ -92,6 +92,15 @@ namespace ZenvaRex.Tests
                 FaxTasksControl page = Open(host);
                 Assert.False(Get<RadioButton>(page, "rbReceiveFaxes").Enabled);
                 Assert.True(Get<RadioButton>(page, "rbFaxForward").Enabled);
+
+                // A refresh in print mode, then in forward mode, keeps it off; forward mode takes no message box.
+                Get<ToolStripButton>(host.Main, "_refresh").PerformClick();
+                Assert.False(Get<RadioButton>(page, "rbReceiveFaxes").Enabled);
+                host.Device.Save(new FaxReceiveSettings { FaxForward = true, FaxForwardNumber = "5550100" });
+                Get<ToolStripButton>(host.Main, "_refresh").PerformClick();
+                Assert.True(Get<RadioButton>(page, "rbFaxForward").Checked);
+                foreach (string name in new[] { "rbReceiveFaxes", "chkPrintMessage", "chkReceiveFaxMessage" })
+                    Assert.False(Get<Control>(page, name).Enabled, name);
             }
         }
 
