@@ -214,11 +214,9 @@ namespace ZenvaRex
 
         private void buttonApply_Click( object sender, EventArgs e )
         {            
-            // After a failed check Apply stays disabled until the next edit enables it again
-            // through userInput.
+            // After a failed check Apply stays enabled, so the page still counts as changed.
             if (!checkUserInput())
             {
-                this.buttonApply.Enabled = false;
                 return;
             }
 
@@ -244,6 +242,8 @@ namespace ZenvaRex
                 // The error is expected to be a numeric code string, since int.Parse throws on
                 // anything else.
                 ErrorManager.ShowAndLogError( int.Parse( _error ), _theDevice.ModelName );
+                // Apply stays enabled, as the changes did not reach the device.
+                return;
             }
 
             this.buttonApply.Enabled = false;

@@ -317,7 +317,7 @@ namespace ZenvaRex
         GetEmailContactsThread.Start();
 
         Thread watchDogThread = new Thread(new ParameterizedThreadStart(WatchDog));
-        watchDogThread.Start();
+        watchDogThread.Start(GetEmailContactsThread);
       }
     }
 
@@ -470,6 +470,8 @@ namespace ZenvaRex
         //# Populate the ListView.
         if (_contactList != null && _contactList.ContactList != null)
           PopulateListView();        
+        else if (_error != null)
+          ErrorManager.ShowAndLogError(int.Parse(_error), _theDevice.ModelName);
       }
     }
 
@@ -479,6 +481,8 @@ namespace ZenvaRex
     //# Watchdog timer to handle the delay. In this case it is 12 secs.
     private void WatchDog(object obj)
     {
+      // The fetch of this load; a refresh puts a later load's fetch in GetEmailContactsThread.
+      Thread getEmailContactsThread = (Thread)obj;
 
       using (AutoResetEvent resetEvent = new AutoResetEvent(false))
       {
@@ -489,13 +493,16 @@ namespace ZenvaRex
         // fetch finished long before.
         resetEvent.WaitOne(watchdogTimeout, false);
 
-        if( GetEmailContactsThread.IsAlive )
+        if( getEmailContactsThread.IsAlive )
         {
           // Clearing the list first means the ClosePleaseWaitUI call below skips PopulateListView,
           // so a fetch cut short never fills the view.
           _contactList = null;
-          GetEmailContactsThread.Abort();
+          getEmailContactsThread.Abort();
         }
+        // A fetch that ended has closed its own box; the box shown now may be a later load's.
+        else
+          return;
         if (InvokeRequired)
           Invoke(closePleaseWaitUI);
         else
@@ -646,9 +653,6 @@ namespace ZenvaRex
 
             _contactListEntry[nrOfChanged] = updatedEntry;
             nrOfChanged++;
-            // The flag is cleared as each row is copied, so the next Apply sends only edits made
-            // after this one.
-            item.SubItems[4].Text = "false";
           }
         }
         _contactList.ContactList=_contactListEntry;
@@ -656,7 +660,18 @@ namespace ZenvaRex
         _contactList.MaxContacts = _maxNrOfContacts;
 
         PrintContactList();
+        _error = null;
         PostEmailContacts();
+        // A failed post keeps the rows flagged and Apply enabled, so the edits can be applied again.
+        if (_error != null)
+        {
+          ErrorManager.ShowAndLogError(int.Parse(_error), _theDevice.ModelName);
+          return;
+        }
+        // The flags are cleared once the device took the rows, so the next Apply sends only edits
+        // made after this one.
+        foreach (ListViewItem item in lstEmailContacts.Items)
+          item.SubItems[4].Text = "false";
       }
       btnApply.Enabled = false;
     }
@@ -708,7 +723,8 @@ namespace ZenvaRex
 
         if (!AppUtilities.IsValidGeckoCharString(txtContactName.Text.Trim()))
         {
-          int CharIndex = AppUtilities.FindInvalidGeckoChar(txtContactName.Text.Trim());
+          // The index is found in the trimmed text, so the leading spaces are added to it.
+          int CharIndex = AppUtilities.FindInvalidGeckoChar(txtContactName.Text.Trim()) + txtContactName.Text.Length - txtContactName.Text.TrimStart().Length;
           string _title = _resourceMgr.GetString("res_HPToolboxFX");
           string _message = _resourceMgr.GetString("res_SD_DevStatusInvalidChar") + "\r\n\r\n" + _resourceMgr.GetString("res_invalid_char") +" "+ txtContactName.Text[CharIndex];
           OOVMessageBox.Show(_title, _message, OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
@@ -778,7 +794,8 @@ namespace ZenvaRex
           btnUpdate.Enabled = false;
       }
 
-      btnApply.Enabled=true;
+      if (yesNo == DialogResult.Yes)
+        btnApply.Enabled=true;
       txtContactName.Focus();
       PrintListView();
     }
@@ -874,6 +891,7 @@ namespace ZenvaRex
         catch (Exception exc)
         {
           HPDebug.DebugOutput.WriteLine("EmailContactsControl.PrintPage(): {0}", 3, exc.Message);
+          OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), _resourceMgr.GetString("res_print_error"), OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
         }
       }
     }

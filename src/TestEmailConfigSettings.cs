@@ -184,14 +184,17 @@ namespace ZenvaRex
 
                     // A negative port makes this constructor throw ArgumentOutOfRangeException,
                     // which is shown as the argument warning.
-                    SmtpClient client = new SmtpClient(_smtpServer, _port);
-                    // Sends the logged-on user's credentials if the server asks for
-                    // authentication (what UseDefaultCredentials does; Mono does not support it).
-                    client.Credentials = System.Net.CredentialCache.DefaultNetworkCredentials;
+                    using (email)
+                    using (SmtpClient client = new SmtpClient(_smtpServer, _port))
+                    {
+                        // Sends the logged-on user's credentials if the server asks for
+                        // authentication (what UseDefaultCredentials does; Mono does not support it).
+                        client.Credentials = System.Net.CredentialCache.DefaultNetworkCredentials;
 
-                    DebugOutput.WriteLine("Sending an e-mail message to " + _mailToAddress, 1);
+                        DebugOutput.WriteLine("Sending an e-mail message to " + _mailToAddress, 1);
 
-                    client.Send(email);
+                        client.Send(email);
+                    }
                 }
                 catch (SmtpFailedRecipientsException)
                 {
@@ -217,10 +220,11 @@ namespace ZenvaRex
                 }
                 catch (Exception e)
                 {
-                    // Anything else, such as a FormatException from a malformed address, is only
-                    // logged, and the user sees no message.
+                    // Anything else, such as a FormatException from a malformed address, is logged
+                    // and shown as the argument warning.
                     DebugOutput.WriteLine("SmtpClient.send exception caught in TestEmailConfigSettings.sendTestEmail() - {0}", 1, e.Message);
                     DebugOutput.PrintStackTrace(e, 1);
+                    OOVMessageBox.Show(_res_HP_ToolBoxFX, _res_test_email_argument_exception, OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Warning);
                 }
             }
         }
@@ -334,7 +338,7 @@ namespace ZenvaRex
             this.btnCancel.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
             this.btnCancel.BackColor = System.Drawing.Color.White;
             this.btnCancel.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Retry;
+            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             resources.ApplyResources(this.btnCancel, "btnCancel");
             this.btnCancel.ForeColor = System.Drawing.Color.White;
             this.btnCancel.Name = "btnCancel";

@@ -124,7 +124,7 @@ this.pnlOkCancel.Name = "pnlOkCancel";
 this.btnCancel.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
 this.btnCancel.BackColor = System.Drawing.Color.White;
 this.btnCancel.Cursor = System.Windows.Forms.Cursors.Hand;
-this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Retry;
+this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 resources.ApplyResources(this.btnCancel, "btnCancel");
 this.btnCancel.ForeColor = System.Drawing.Color.White;
 this.btnCancel.Name = "btnCancel";

@@ -51,8 +51,8 @@ namespace ZenvaRex
 
             // A "true" in column 3 marks an existing entry and switches the dialog to update
             // wording. A successful OK writes "true" there, so a saved row opens in update mode
-            // next time.
-            if (_lstEmailContacts.Items[_index].SubItems[3].Text.Equals("true"))
+            // next time. An index past the last row opens in add mode.
+            if (_lstEmailContacts.Items.Count > _index && _lstEmailContacts.Items[_index].SubItems[3].Text.Equals("true"))
             {
                 _update = true;
             }
@@ -86,8 +86,8 @@ namespace ZenvaRex
                 this.AccessibleName = resourceMgr.GetString("res_update_email_contact_title");
                 this.lblHeader.Text = resourceMgr.GetString("res_update_email_contact_entry");
                 this.lblHeader.AccessibleName = resourceMgr.GetString("res_update_email_contact_entry");
-                this.lblDescription.Text = resourceMgr.GetString("res_fax_update_block_fax_desc");
-                this.lblDescription.AccessibleName = resourceMgr.GetString("res_fax_update_block_fax_desc");
+                this.lblDescription.Text = resourceMgr.GetString("res_update_email_contact_desc");
+                this.lblDescription.AccessibleName = resourceMgr.GetString("res_update_email_contact_desc");
                 txtEmailAddress.SelectAll();
                 txtEmailAddress.Focus();
             }
@@ -164,7 +164,8 @@ namespace ZenvaRex
 
             if (!AppUtilities.IsValidGeckoCharString(txtName.Text.Trim()))
             {
-                int indexOfInvalidChar = AppUtilities.FindInvalidGeckoChar(txtName.Text.Trim());
+                // The index is found in the trimmed text, so the leading spaces are added to it.
+                int indexOfInvalidChar = AppUtilities.FindInvalidGeckoChar(txtName.Text.Trim()) + txtName.Text.Length - txtName.Text.TrimStart().Length;
                 String temp = _resourceMgr.GetString("res_HPToolboxFX");
                 String tempStr = _resourceMgr.GetString("res_SD_DevStatusInvalidChar") + "\r\n\r\n" + _resourceMgr.GetString("res_invalid_char") + " " + txtName.Text[indexOfInvalidChar];
                 OOVMessageBox.Show(temp, tempStr, OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Warning);

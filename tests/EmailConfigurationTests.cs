@@ -97,7 +97,7 @@ namespace ZenvaRex.Tests
                 var shown = TestHost.Modal(() => Get<Button>(page, "buttonApply").PerformClick(), TestHost.Press(DialogResult.OK));
                 Assert.Equal(new[] { message }, shown);
                 Assert.False(host.Stored<EmailConfig>().EnabledEmailFeatures.StandAloneEmailEnabled);
-                Assert.False(C(page, "buttonApply").Enabled);
+                Assert.True(C(page, "buttonApply").Enabled);
             }
         }
 

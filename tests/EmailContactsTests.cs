@@ -163,6 +163,21 @@ namespace ZenvaRex.Tests
         }
 
         [Fact]
+        public void UpdateDialogAnswersCancelAndOpensInAddModePastTheLastRow()
+        {
+            using (var host = new TestHost())
+            {
+                var page = Open(host, 2, "1|Bob|bob@x.com");
+                DialogResult result = DialogResult.None;
+                using (var dialog = new UpdateEmailContact(host.Device, (RTLListView)List(page), 0))
+                    TestHost.Modal(() => result = dialog.ShowDialog(), form => form.BeginInvoke((Action)(() => Click(form, "btnCancel"))));
+                Assert.Equal(DialogResult.Cancel, result);
+                using (var dialog = new UpdateEmailContact(host.Device, (RTLListView)List(page), 2))
+                    Assert.Equal("Add E-mail Contact", dialog.Text);
+            }
+        }
+
+        [Fact]
         public void DeleteSelectedAndDeleteAllAfterConfirmation()
         {
             using (var host = new TestHost())
@@ -198,6 +213,38 @@ namespace ZenvaRex.Tests
                 Get<ToolStripItem>(host.Main, "_refresh").PerformClick();
                 WaitForList(page);
                 Assert.Equal(new[] { "1|Zed|zed@x.com|true|false", "2|Bob|bob@x.com|true|false", "3|||false|false", "4|Dora|dora@x.com|true|false" }, Rows(page));
+            }
+        }
+
+        [Fact]
+        public void ApplyToAbsentDeviceShowsErrorAndKeepsEdits()
+        {
+            using (var host = new TestHost())
+            {
+                var page = Open(host, 3, "1|Bob|bob@x.com");
+                Add(page, "Zed", "zed@x.com");
+                host.Device.SetSetting("Connected", "false");
+                Assert.Equal(new[] { "The device is not connected." }, TestHost.Modal(() => Click(page, "btnApply"), TestHost.Press(DialogResult.OK)));
+                Assert.True(Enabled(page, "btnApply"));
+                host.Device.SetSetting("Connected", "true");
+                Click(page, "btnApply");
+                Assert.Equal("1|Bob|bob@x.com,2|Zed|zed@x.com", Stored(host));
+            }
+        }
+
+        [Fact]
+        public void RefreshJustBeforeTheLastLoadsWatchdogEndsStillFillsTheList()
+        {
+            using (var host = new TestHost())
+            {
+                DateTime start = DateTime.Now;
+                var page = Open(host, 2, "1|Bob|bob@x.com");
+                for (; DateTime.Now - start < TimeSpan.FromSeconds(11.5); Thread.Sleep(10))
+                    Application.DoEvents();
+                Get<ToolStripItem>(host.Main, "_refresh").PerformClick();
+                for (DateTime refreshed = DateTime.Now; DateTime.Now - refreshed < TimeSpan.FromSeconds(2); Thread.Sleep(10))
+                    Application.DoEvents();
+                Assert.Equal(new[] { "1|Bob|bob@x.com|true|false", "2|||false|false" }, Rows(page));
             }
         }
 
