@@ -891,7 +891,7 @@ namespace ZenvaRex
         catch (Exception exc)
         {
           HPDebug.DebugOutput.WriteLine("EmailContactsControl.PrintPage(): {0}", 3, exc.Message);
-          OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), _resourceMgr.GetString("res_print_error"), OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
+          OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), _resourceMgr.GetString("res_print_failed"), OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
         }
       }
     }
