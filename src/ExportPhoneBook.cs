@@ -395,14 +395,15 @@ namespace ZenvaRex {
 
 // event handlers
 		private void OnBrowseButtonClick(object sender, System.EventArgs e) {
-			 SaveFileDialog saveFileDialog1 = new SaveFileDialog();
+			using (SaveFileDialog saveFileDialog1 = new SaveFileDialog()) {
  
-			saveFileDialog1.Filter = "CSV files (*.csv)|*.csv";
-			saveFileDialog1.FilterIndex = 1;
+				saveFileDialog1.Filter = "CSV files (*.csv)|*.csv";
+				saveFileDialog1.FilterIndex = 1;
  
-			// If the user cancels, the typed path is kept.
-			if(saveFileDialog1.ShowDialog() == DialogResult.OK) {
-				tbxBrowse.Text = saveFileDialog1.FileName;
+				// If the user cancels, the typed path is kept.
+				if(saveFileDialog1.ShowDialog() == DialogResult.OK) {
+					tbxBrowse.Text = saveFileDialog1.FileName;
+				}
 			}
 			
 			tbxBrowse.Focus();
@@ -430,22 +431,23 @@ namespace ZenvaRex {
 				// A stream that is already open is kept, so this block opens the file at most once
 				// per dialog.
 				string filename = tbxBrowse.Text;
-				// 1. create the directory if it didnt exist
-				if(filename.Contains(@"\")){
-					// For example, "C:\exports\book" gives "C:\exports". Only backslashes are
-					// looked for, so a path using only "/" creates no folder.
-					string dirName = filename.Substring(0,filename.LastIndexOf(@"\"));
-					Directory.CreateDirectory(dirName);		// create directory if it doesnt already exist; throws exception if fileName has funky invalid chars in it (ex."@")
-				}
-				// 2. Make sure .csv is in the file name
-				if (!filename.EndsWith(".csv")){
-				// The extension is added after the folder is made. The check is case-sensitive, so
-				// "book.CSV" becomes "book.CSV.csv".
-				filename = filename + ".csv";
-				}
-
-				// 3. try to open the file, throw an exception if it can't be done
+				// The folder is made inside the try, so a folder that cannot be made is reported too.
 				try {
+					// 1. create the directory if it didnt exist
+					if(filename.Contains(@"\")){
+						// For example, "C:\exports\book" gives "C:\exports". Only backslashes are
+						// looked for, so a path using only "/" creates no folder.
+						string dirName = filename.Substring(0,filename.LastIndexOf(@"\"));
+						Directory.CreateDirectory(dirName);		// create directory if it doesnt already exist; throws exception if fileName has funky invalid chars in it (ex."@")
+					}
+					// 2. Make sure .csv is in the file name
+					if (!filename.EndsWith(".csv")){
+					// The extension is added after the folder is made. The check is case-sensitive, so
+					// "book.CSV" becomes "book.CSV.csv".
+					filename = filename + ".csv";
+					}
+
+					// 3. try to open the file, throw an exception if it can't be done
 					// Create is a factory method that returns a new file or error
 					_fileStream = File.Create(filename);
 				}

@@ -1075,17 +1075,19 @@ namespace ZenvaRex
                         while ( xOManager.CurrentResponseCode != null
                             && xOManager.CurrentResponseCode.Equals( "401" ) )
                         {
-                            HPLaserJet.PasswordForm passwordForm = new HPLaserJet.PasswordForm( _theDevice );
-                            passwordForm.Password = xOManager.Password;
-                            if ( passwordForm.ShowDialog() == DialogResult.OK )
+                            using ( HPLaserJet.PasswordForm passwordForm = new HPLaserJet.PasswordForm( _theDevice ) )
                             {
-                                xOManager.Password = passwordForm.Password;
-                                this._faxPhoneBookElementMapper.WriteSettings( XmlObjectManager.SetType.ApplyLocal );
-                            }
-                            else
-                            {
-                                cancelPasswordForm = true;
-                                break;
+                                passwordForm.Password = xOManager.Password;
+                                if ( passwordForm.ShowDialog() == DialogResult.OK )
+                                {
+                                    xOManager.Password = passwordForm.Password;
+                                    this._faxPhoneBookElementMapper.WriteSettings( XmlObjectManager.SetType.ApplyLocal );
+                                }
+                                else
+                                {
+                                    cancelPasswordForm = true;
+                                    break;
+                                }
                             }
 
                             if ( xOManager.CurrentResponseCode != null
@@ -1544,7 +1546,8 @@ namespace ZenvaRex
                 {
                     this.btnDeleteAll.Enabled = true;
                     this.btnMove.Enabled = true;
-                    this.btnNewEditGroup.Enabled = true;
+                    // A file that fills every slot leaves no row for a new group.
+                    this.btnNewEditGroup.Enabled = ( EmptyRow != null );
                 }
 
                 this.btnApply.Enabled = true;
@@ -1584,7 +1587,8 @@ namespace ZenvaRex
                 }
 
                 this.btnDeleteAll.Enabled = true;
-                this.btnNewEditGroup.Enabled = true;
+                // Entries that fill every free slot leave no row for a new group.
+                this.btnNewEditGroup.Enabled = ( EmptyRow != null );
                 this.btnMove.Enabled = true;
                 this.btnApply.Enabled = true;
             }

@@ -407,8 +407,14 @@ namespace ZenvaRex
                 }
 
                 // The source row is known to be non-empty at this point, so the empty row found
-                // here is never the source.
+                // here is never the source. With every row in use the dialog stays open.
                 ListViewItem EmptyRow = FindNextEmptyRow();
+                if (EmptyRow == null)
+                {
+                    string str = _resourceMgr.GetString("res_fax_pb_no_empty_entry_msg");
+                    OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), str, OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
+                    return;
+                }
 
                 _moveToID = EmptyRow.SubItems[0].Text;
 

@@ -732,7 +732,6 @@ namespace ZenvaRex
             this.MinimizeBox = false;
             this.Name = "GroupConfigurationForm";
             this.ShowInTaskbar = false;
-            this.Click += new System.EventHandler(this.removeButton_Click);
             this.mainPanel.ResumeLayout(false);
             this.pnlContent.ResumeLayout(false);
             this.pnlContent.PerformLayout();

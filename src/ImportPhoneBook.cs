@@ -369,7 +369,6 @@ namespace ZenvaRex
 			this.Name = "ImportPhoneBook";
 			this.ShowInTaskbar = false;
 			this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
-			this.Click += new System.EventHandler(this.btnBrowse_Click);
 			this.mainPanel.ResumeLayout(false);
 			this.pnlInfo.ResumeLayout(false);
 			this.grpBrowse.ResumeLayout(false);

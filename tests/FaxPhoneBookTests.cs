@@ -263,6 +263,28 @@ namespace ZenvaRex.Tests
         }
 
         [Fact]
+        public void ImportThatFillsTheBookLeavesNoNewGroupAndMoveToNextEmptyIsRefused()
+        {
+            using (var host = new TestHost())
+            {
+                FaxPhoneBookControl page = Open(host, Enumerable.Range(1, 98).Select(i => i + "|N" + i + "|555").ToArray());
+                string file = Path.Combine(host.StateFolder, "contacts.csv");
+                File.WriteAllText(file, "First Name,Last Name,Business Fax\r\nCy,Dee,555-3000\r\nEd,Fay,555-4000\r\n");
+                TestHost.Modal(() => Click(page, "btnImportExportPhoneBook"), OK, Fill("btnOk", "tbxBrowse", file));
+                Assert.Equal(100, Rows(page).Length);
+                Assert.False(Field<Button>(page, "btnNewEditGroup").Enabled);
+                TestHost.Modal(() => Click(page, "btnMove"), f =>
+                {
+                    Field<TextBox>(f, "moveRowFromTextBox").Text = "1";
+                    Assert.Equal(new[] { Text("res_fax_pb_no_empty_entry_msg") }, TestHost.Modal(() => Click(f, "btnOK"), OK));
+                    Assert.True(f.Visible);
+                    Click(f, "btnCancel");
+                });
+                Assert.Equal("1|N1|555", Rows(page)[0]);
+            }
+        }
+
+        [Fact]
         public void DeleteDropsMembersAndGroups()
         {
             using (var host = new TestHost())

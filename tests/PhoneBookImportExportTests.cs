@@ -120,8 +120,10 @@ namespace ZenvaRex.Tests
             }
         }
 
-        [Fact]
-        public void ExportStaysOpenWhenTheFileCannotBeMadeAndBackReturnsRetry()
+        [Theory]
+        [InlineData("no-such-folder/book.csv")]
+        [InlineData(@"settings.txt\book")]
+        public void ExportStaysOpenWhenTheFileCannotBeMadeAndBackReturnsRetry(string path)
         {
             using (var host = new TestHost())
             using (var export = new ExportPhoneBook(host.Device))
@@ -129,7 +131,7 @@ namespace ZenvaRex.Tests
                 DialogResult result = DialogResult.None;
                 var shown = TestHost.Modal(() => result = export.ShowDialog(), form =>
                 {
-                    TestHost.Get<TextBox>(form, "tbxBrowse").Text = Path.Combine(host.StateFolder, "no-such-folder", "book.csv");
+                    TestHost.Get<TextBox>(form, "tbxBrowse").Text = Path.Combine(host.StateFolder, path);
                     var messages = TestHost.Modal(() => TestHost.Get<Button>(form, "btnOk").PerformClick(), TestHost.Press(DialogResult.OK));
                     Assert.Equal(new[] { "The file cannot be written. Check the file name and that you may write to that folder." }, messages);
                     Assert.True(form.Visible);
