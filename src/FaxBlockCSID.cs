@@ -79,9 +79,9 @@ namespace ZenvaRex
         public FaxBlockCSID(ClientDevice device) : this()
         {
             _theDevice = device;
-            ViewProcessor viewProcessor = (ViewProcessor)((Device)_theDevice)["ViewProcessor"];
+            ViewProcessor viewProcessor = (ViewProcessor)_theDevice["ViewProcessor"];
             _resourceMgr = viewProcessor.StringFactory;
-            XmlObjectManager xmlObjectManager = (XmlObjectManager)((Device)_theDevice)["XmlObjectManager"];
+            XmlObjectManager xmlObjectManager = (XmlObjectManager)_theDevice["XmlObjectManager"];
             
             if (xmlObjectManager.IsDeviceConnected)
             {
@@ -302,7 +302,7 @@ namespace ZenvaRex
             // reset our error
             _error = null;
 
-            XmlObjectManager xmlObjectManager = (XmlObjectManager)((Device)_theDevice)["XmlObjectManager"];
+            XmlObjectManager xmlObjectManager = (XmlObjectManager)_theDevice["XmlObjectManager"];
             if (xmlObjectManager.IsDeviceConnected)
             {
                 // Apply builds a fresh settable mapper from the visible rows, not from
@@ -425,7 +425,7 @@ namespace ZenvaRex
         /// </summary>
         public void RefreshSettings()
         {
-            XmlObjectManager xmlObjectManager = (XmlObjectManager)((Device)_theDevice)["XmlObjectManager"];
+            XmlObjectManager xmlObjectManager = (XmlObjectManager)_theDevice["XmlObjectManager"];
             if (xmlObjectManager.IsDeviceConnected)
             {
                 // Re-reads the device list and rebuilds the rows. Edits that were not applied are
@@ -465,7 +465,7 @@ namespace ZenvaRex
         /// </summary>
         public void DisplayHelp()
         {
-            DocumentationList dl = new DocumentationList((Device)_theDevice);
+            DocumentationList dl = new DocumentationList(_theDevice);
             string filename = dl.GetDocumentFileName();
             string topicID = dl.GetTopicLink("FaxBlocking");
 
@@ -530,10 +530,8 @@ namespace ZenvaRex
         /// <param name="e"></param>
         private void PrintFaxBlockingControl(System.Drawing.Printing.PrintPageEventArgs e)
         {
-            bool done = false;
-
             ListViewPrinter lvp = new ListViewPrinter(lstBlockFaxes, printDocument, listViewRowCount, _resourceMgr.GetString("res_fax_block_fax_list"), e, currentPrinterLineLocation);
-            done = lvp.DrawListView();
+            bool done = lvp.DrawListView();
             if (done)
             {
                 // listViewRowCount carries the next row to print across PrintPage calls. Reset to

@@ -85,8 +85,8 @@ namespace ZenvaRex
 			this.lstBlockFaxes.Columns.Add("Item", 300, HorizontalAlignment.Left);
 			foreach (BlockedFaxEntry blockedFaxEntry in this._faxBlockListElementMapper.BlockedFaxEntries)
 			{
-				ListViewItem value = new ListViewItem(blockedFaxEntry.FaxNumber);
-				this.lstBlockFaxes.Items.Add(value);
+				ListViewItem item = new ListViewItem(blockedFaxEntry.FaxNumber);
+				this.lstBlockFaxes.Items.Add(item);
 			}
 		}
 
@@ -94,10 +94,8 @@ namespace ZenvaRex
 		{
 			if (this.lstBlockFaxes.Columns.Count > 0)
 			{
-				int columnWidth = this.lstBlockFaxes.Width / this.lstBlockFaxes.Columns.Count;
-				foreach (object obj in this.lstBlockFaxes.Columns)
+				foreach (ColumnHeader columnHeader in this.lstBlockFaxes.Columns)
 				{
-					ColumnHeader columnHeader = (ColumnHeader)obj;
 					columnHeader.Width = 300;
 				}
 			}
@@ -121,29 +119,28 @@ namespace ZenvaRex
 			// entries every add is refused, even an empty or duplicate one.
 			if (this.lstBlockFaxes.Items.Count < 30)
 			{
-				bool flag = true;
-				foreach (object obj in this.lstBlockFaxes.Items)
+				bool isUnique = true;
+				foreach (ListViewItem listViewItem in this.lstBlockFaxes.Items)
 				{
-					ListViewItem listViewItem = (ListViewItem)obj;
 					// Exact, case-sensitive comparison of the trimmed input with each listed
 					// number.
 					if (listViewItem.Text.Equals(this.txtFaxID.Text))
 					{
 						OOVMessageBox.Show(this._resourceMgr.GetString("res_HP_ToolboxFX"), this._resourceMgr.GetString("res_fax_add_block_fax_already_exists"), OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Information);
-						flag = false;
+						isUnique = false;
 						break;
 					}
 				}
-				if (flag && this.txtFaxID.Text != null && !this.txtFaxID.Text.Equals(string.Empty))
+				if (isUnique && this.txtFaxID.Text != null && !this.txtFaxID.Text.Equals(string.Empty))
 				{
-					ListViewItem value = new ListViewItem(this.txtFaxID.Text);
-					this.lstBlockFaxes.Items.Add(value);
+					ListViewItem item = new ListViewItem(this.txtFaxID.Text);
+					this.lstBlockFaxes.Items.Add(item);
 					this.txtFaxID.Clear();
 					this.txtFaxID.Focus();
 					this.btnApply.Enabled = true;
 					return;
 				}
-				if (flag)
+				if (isUnique)
 				{
 					// Reached only for empty input. A duplicate was already reported above, so
 					// here it is only selected for retyping.
@@ -174,9 +171,8 @@ namespace ZenvaRex
 		{
 			// Update is enabled only for a single selection, but a double-click or key press can
 			// reach here with several items selected. Each item then gets its own dialog in turn.
-			foreach (object obj in this.lstBlockFaxes.SelectedItems)
+			foreach (ListViewItem listViewItem in this.lstBlockFaxes.SelectedItems)
 			{
-				ListViewItem listViewItem = (ListViewItem)obj;
 				string blockFaxID = listViewItem.Text;
 				using (UpdateJunkFaxEntry updateJunkFaxEntry = new UpdateJunkFaxEntry(this._theDevice, this.lstBlockFaxes, blockFaxID))
 				{
@@ -236,9 +232,8 @@ namespace ZenvaRex
 					}
 					else
 					{
-						foreach (object obj in this.lstBlockFaxes.Items)
+						foreach (ListViewItem listViewItem in this.lstBlockFaxes.Items)
 						{
-							ListViewItem listViewItem = (ListViewItem)obj;
 							// Only the number is taken from the list view. The first argument is
 							// always null here.
 							faxBlockListElementMapper.SetBlockedFaxEntry(new BlockedFaxEntry(null, listViewItem.Text));
@@ -427,12 +422,11 @@ namespace ZenvaRex
 
 		private void PrintFaxBlockingControl(PrintPageEventArgs e)
 		{
-			bool flag = false;
 			ListViewPrinter listViewPrinter = new ListViewPrinter(this.lstBlockFaxes, this.printDocument, this.listViewRowCount, this._resourceMgr.GetString("res_fax_block_fax_list"), e, this.currentPrinterLineLocation);
-			flag = listViewPrinter.DrawListView();
+			bool done = listViewPrinter.DrawListView();
 			// The whole list is drawn, so the row count is reset and the next print starts from
 			// the first row.
-			if (flag)
+			if (done)
 			{
 				this.listViewRowCount = 0;
 				this.currentPrinterLineLocation = listViewPrinter.currentPrinterLineLocation;

@@ -667,11 +667,11 @@ namespace ZenvaRex
 		{
 			DocumentationList docs = new DocumentationList(_theDevice);
 			string fileName = docs.GetDocumentFileName();
-			string DAT = docs.GetTopicLink("FaxTasks");
+			string topicID = docs.GetTopicLink("FaxTasks");
 
 			// Without both a help file and a topic for this page, nothing is shown.
-			if (fileName != null && DAT != null)
-				Help.ShowHelp(this, fileName,  HelpNavigator.TopicId, DAT);
+			if (fileName != null && topicID != null)
+				Help.ShowHelp(this, fileName,  HelpNavigator.TopicId, topicID);
 			return;
 		}//End DisplayHelp()
 		#endregion
