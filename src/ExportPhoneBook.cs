@@ -95,7 +95,7 @@ namespace ZenvaRex {
 			// a string comparison.
 			int columnNo = (int)ColumnToSort;
 
-			if (columnNo == 0) { //speed dial fields
+			if (ColumnToSort == PhoneBookColumnNames.IdNumber) { //speed dial fields
 				// int.Parse throws FormatException if a speed dial cell is empty or not numeric,
 				// so this column must always hold digits.
 				int xSpeedDial = int.Parse(listviewX.SubItems[columnNo].Text);
@@ -158,7 +158,7 @@ namespace ZenvaRex {
 
 	/// <summary>
 	/// Dialog that asks for a CSV path and opens the file. The caller gets the open stream through
-	/// FilePath.
+	/// ExportFileStream.
 	/// </summary>
 	public class ExportPhoneBook : Form {
 		private ClientDevice _theDevice;
@@ -226,7 +226,7 @@ namespace ZenvaRex {
 		}
 
 		// Open property for getting the opened export file stream outside of this instance.
-	    public FileStream FilePath{
+	    public FileStream ExportFileStream{
 	        // Null until Finish opens the file. Dispose does not close this stream, so it stays
 	        // usable after the form closes.
 	        get{

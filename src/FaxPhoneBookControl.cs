@@ -277,14 +277,14 @@ namespace ZenvaRex
         public int PopulateListView( System.Collections.ArrayList speedDials )
         {
             int numEntriesInUse = 0;
-            string[] outstandingJobs;
+            string[] columnTexts;
             TagEntryInfo tagEntryInfo;
 
             foreach ( FaxPhoneBookMapperEntry faxPBMapperEntry in speedDials )
             {
-                outstandingJobs = new string[3];
-                outstandingJobs[0] = faxPBMapperEntry.IDNumber.ToString();
-                outstandingJobs[1] = faxPBMapperEntry.Name;
+                columnTexts = new string[3];
+                columnTexts[(int)PhoneBookColumnNames.IdNumber] = faxPBMapperEntry.IDNumber.ToString();
+                columnTexts[(int)PhoneBookColumnNames.ContactName] = faxPBMapperEntry.Name;
 
                 if ( faxPBMapperEntry.GroupEntries != null )
                 {
@@ -293,23 +293,23 @@ namespace ZenvaRex
                     // import overload and MoveRowTo pass true.
                     tagEntryInfo = new TagEntryInfo( false, groupInfo );
 
-                    outstandingJobs[2] = "{ " + _resourceMgr.GetString("res_group_list") + " }";
+                    columnTexts[(int)PhoneBookColumnNames.FaxNumber] = "{ " + _resourceMgr.GetString("res_group_list") + " }";
                 }
                 else
                 {
                     GroupInfo groupInfo = new GroupInfo( false, null );
                     tagEntryInfo = new TagEntryInfo( false, groupInfo );
-                    outstandingJobs[2] = faxPBMapperEntry.PhoneNumber;
+                    columnTexts[(int)PhoneBookColumnNames.FaxNumber] = faxPBMapperEntry.PhoneNumber;
                 }
 
-                ListViewItem viewItem = new ListViewItem(outstandingJobs);
+                ListViewItem viewItem = new ListViewItem(columnTexts);
                 viewItem.Tag = tagEntryInfo;
                 this.lstPhoneBook.Items.Add( viewItem );
 
                 // Group rows always carry the placeholder text in the number column, so they count
                 // as in use whenever they have a name. The total is compared with
                 // NumFaxPhoneBookEntries to tell whether any slot is free.
-                if ( !outstandingJobs[1].Equals( String.Empty ) && !outstandingJobs[2].Equals( String.Empty ) )
+                if ( !columnTexts[(int)PhoneBookColumnNames.ContactName].Equals( String.Empty ) && !columnTexts[(int)PhoneBookColumnNames.FaxNumber].Equals( String.Empty ) )
                 {
                     numEntriesInUse++;
                 }
@@ -326,15 +326,15 @@ namespace ZenvaRex
         public int PopulateListView( ImportPhoneBookEntry[] importEntries )
         {
             int numEntriesInUse = 0;
-            string[] outstandingJobs;
+            string[] columnTexts;
             TagEntryInfo tagEntryInfo;
             int[] group;
 
             foreach ( ImportPhoneBookEntry importEntry in importEntries )
             {
-                outstandingJobs = new string[3];
-                outstandingJobs[0] = importEntry.SpeedDialNumber;
-                outstandingJobs[1] = importEntry.Name;
+                columnTexts = new string[3];
+                columnTexts[(int)PhoneBookColumnNames.IdNumber] = importEntry.SpeedDialNumber;
+                columnTexts[(int)PhoneBookColumnNames.ContactName] = importEntry.Name;
 
                 if ( importEntry.IsGroup )
                 {
@@ -343,20 +343,20 @@ namespace ZenvaRex
                     GroupInfo groupInfo = new GroupInfo( true, group );
                     tagEntryInfo = new TagEntryInfo( true, groupInfo );
 
-                    outstandingJobs[2] = "{ " + _resourceMgr.GetString("res_group_list") + " }";
+                    columnTexts[(int)PhoneBookColumnNames.FaxNumber] = "{ " + _resourceMgr.GetString("res_group_list") + " }";
                 }
                 else
                 {
                     GroupInfo groupInfo = new GroupInfo( false, null );
                     tagEntryInfo = new TagEntryInfo( true, groupInfo );
-                    outstandingJobs[2] = importEntry.FaxNumber;
+                    columnTexts[(int)PhoneBookColumnNames.FaxNumber] = importEntry.FaxNumber;
                 }
 
-                ListViewItem viewItem = new ListViewItem(outstandingJobs);
+                ListViewItem viewItem = new ListViewItem(columnTexts);
                 viewItem.Tag = tagEntryInfo;
                 this.lstPhoneBook.Items.Add( viewItem );
 
-                if ( !outstandingJobs[1].Equals( String.Empty ) && !outstandingJobs[2].Equals( String.Empty ) )
+                if ( !columnTexts[(int)PhoneBookColumnNames.ContactName].Equals( String.Empty ) && !columnTexts[(int)PhoneBookColumnNames.FaxNumber].Equals( String.Empty ) )
                 {
                     numEntriesInUse++;
                 }
@@ -375,16 +375,16 @@ namespace ZenvaRex
             // becomes {3, 7, 12}. An empty or non-numeric piece such as in "3,,7" makes int.Parse
             // throw FormatException, and a null argument throws on Split.
             string[] groupEntries = individualEntries.Split( new char[] {','} );
-            int[] groupEntryParentListIndex = new int[groupEntries.Length];
+            int[] entryNumbers = new int[groupEntries.Length];
 
             int i = 0;
             foreach ( string entry in groupEntries )
             {
-                groupEntryParentListIndex[i] = (int.Parse( entry.Trim() ));
+                entryNumbers[i] = (int.Parse( entry.Trim() ));
                 i++;
             }
 
-            return groupEntryParentListIndex;
+            return entryNumbers;
         }
 
         /// <summary>
@@ -426,7 +426,7 @@ namespace ZenvaRex
         /// <param name="e"></param>
         private void OnAddButton( object sender, System.EventArgs e )
         {
-            bool showBottomMessage = false;
+            bool entryAdded = false;
 
             // There are three cases. A single selected empty row is filled directly. A single
             // selected occupied row sends the entry to the first empty row. No selection or
@@ -446,7 +446,7 @@ namespace ZenvaRex
                         currentItem.SubItems[(int)PhoneBookColumnNames.FaxNumber].Text = txtFaxNumber.Text;
                         TagEntryInfo tagEntryInfo = (TagEntryInfo)currentItem.Tag;
                         tagEntryInfo.EntryDirty = true;
-                        showBottomMessage = true;
+                        entryAdded = true;
                     }
                     else
                     {
@@ -466,7 +466,7 @@ namespace ZenvaRex
                                 item.SubItems[(int)PhoneBookColumnNames.FaxNumber].Text = txtFaxNumber.Text;
                                 TagEntryInfo tagEntryInfo = (TagEntryInfo)item.Tag;
                                 tagEntryInfo.EntryDirty = true;
-                                showBottomMessage = true;
+                                entryAdded = true;
                                 break;
                             }
                             else
@@ -489,7 +489,7 @@ namespace ZenvaRex
                         emptyRow.SubItems[(int)PhoneBookColumnNames.FaxNumber].Text = txtFaxNumber.Text;
                         TagEntryInfo tagEntryInfo = (TagEntryInfo)emptyRow.Tag;
                         tagEntryInfo.EntryDirty = true;
-                        showBottomMessage = true;
+                        entryAdded = true;
                     }
                     else
                     {
@@ -498,7 +498,7 @@ namespace ZenvaRex
                 }
             }
 
-            if ( showBottomMessage )
+            if ( entryAdded )
             {
                 btnDeleteAll.Enabled = true;
                 btnNewEditGroup.Enabled = true;
@@ -545,13 +545,12 @@ namespace ZenvaRex
                 return false;
             }
 
-            int textLocation = 0;
             if ( !AppUtilities.IsValidGeckoCharString( contactName ) )
             {
                 // The offending character is read from txtContactName.Text at the index found in
                 // contactName. Every caller passes that same text box's contents, so the index
                 // lines up.
-                textLocation = AppUtilities.FindInvalidGeckoChar( contactName );
+                int textLocation = AppUtilities.FindInvalidGeckoChar( contactName );
 
                 string deviceName = _resourceMgr.GetString("res_HPToolboxFX");
                 string msg = _resourceMgr.GetString("res_err_invDialPrefix2") + "\r\n\r\n" + _resourceMgr.GetString("res_invalid_char") +" " + txtContactName.Text[textLocation];
@@ -598,7 +597,7 @@ namespace ZenvaRex
                 // None and nothing is deleted.
                 for ( int i = lstPhoneBook.SelectedIndices.Count - 1; i >= 0; i-- )
                 {               
-                    string entryID = lstPhoneBook.SelectedItems[i].SubItems[0].Text;
+                    string entryID = lstPhoneBook.SelectedItems[i].SubItems[(int)PhoneBookColumnNames.IdNumber].Text;
                     UpdateGroupEntries( entryID, null );
                     RemoveEntry( lstPhoneBook.SelectedItems[i] );              
                     btnAdd.Enabled = true;
@@ -776,8 +775,7 @@ namespace ZenvaRex
             else if ( lstPhoneBook.SelectedItems.Count == 1 && IsRowEmpty( lstPhoneBook.SelectedItems[0] ) )
             {
                 ListViewItem currentItem = lstPhoneBook.SelectedItems[0];
-                TagEntryInfo tagEntryInfo = (TagEntryInfo)currentItem.Tag;
-                
+
                 AddUpdateGroupEntry( currentItem, true );
 
                 if ( lstPhoneBook.SelectedItems.Count > 0 )
@@ -806,17 +804,17 @@ namespace ZenvaRex
         {
             // The property is read once into a local because every read of EmptyRow scans the
             // whole list. The dialog and the later updates must all act on the same row.
-            ListViewItem EmptyRow = this.EmptyRow;
+            ListViewItem emptyRow = EmptyRow;
 
-            if ( EmptyRow != null )
+            if ( emptyRow != null )
             {
-                using ( GroupConfigurationForm config = new GroupConfigurationForm( lstPhoneBook, EmptyRow, items, _resourceMgr ) )
+                using ( GroupConfigurationForm config = new GroupConfigurationForm( lstPhoneBook, emptyRow, items, _resourceMgr ) )
                 {
                     if ( config.ShowDialog() == DialogResult.OK )
                     {
-                        EmptyRow.SubItems[(int)PhoneBookColumnNames.ContactName].Text = config.GroupName;
-                        EmptyRow.SubItems[(int)PhoneBookColumnNames.FaxNumber].Text = "{ " + _resourceMgr.GetString("res_group_list") + " }";
-                        TagEntryInfo tagEntryInfo = (TagEntryInfo)EmptyRow.Tag;
+                        emptyRow.SubItems[(int)PhoneBookColumnNames.ContactName].Text = config.GroupName;
+                        emptyRow.SubItems[(int)PhoneBookColumnNames.FaxNumber].Text = "{ " + _resourceMgr.GetString("res_group_list") + " }";
+                        TagEntryInfo tagEntryInfo = (TagEntryInfo)emptyRow.Tag;
                         GroupInfo groupTag = new GroupInfo( true, config.GroupEntries );
                         tagEntryInfo.GroupInfo = groupTag;
                         tagEntryInfo.EntryDirty = true;
@@ -832,7 +830,7 @@ namespace ZenvaRex
                         }
 
                         // select the row being added to
-                        EmptyRow.Selected = true;
+                        emptyRow.Selected = true;
                     }
                 }
             }
@@ -883,9 +881,9 @@ namespace ZenvaRex
                     // The dialog returns speed-dial numbers, and the rows are found by that number,
                     // not by position, so a sorted list moves the right entries.
                     ListViewItem item = FaxPhoneBookMoveEntry.FindRow( lstPhoneBook, moveEntry._moveFromID );
-                    int moveToID = FaxPhoneBookMoveEntry.FindRow( lstPhoneBook, moveEntry._moveToID ).Index;
+                    int moveToIndex = FaxPhoneBookMoveEntry.FindRow( lstPhoneBook, moveEntry._moveToID ).Index;
 
-                    MoveRowTo( item, moveToID );
+                    MoveRowTo( item, moveToIndex );
 
                     btnApply.Enabled = true;
                 }
@@ -994,7 +992,7 @@ namespace ZenvaRex
 
             TagEntryInfo tagEntryInfo;
             bool isGroup;
-            string id, name, faxNumber, groupInfo;
+            string id, name, faxNumber;
 
             foreach ( ListViewItem listViewItem in lstPhoneBook.Items )
             {
@@ -1267,19 +1265,19 @@ namespace ZenvaRex
                 {
                     // if there is at least one item in the list that isn't empty, 
                     // enable updates
-                    bool b = false;
+                    bool anyRowInUse = false;
                     foreach ( ListViewItem item in lstPhoneBook.SelectedItems )
                     {
                         if ( !IsRowEmpty( item ) )
                         {
-                            b = true;
+                            anyRowInUse = true;
                             break;
                         }
                     }
 
                     // With several rows selected, Update and Delete are enabled when at least one
                     // of them is not empty.
-                    btnUpdate.Enabled = b;
+                    btnUpdate.Enabled = anyRowInUse;
                     btnDelete.Enabled = btnUpdate.Enabled;
                 }
             }
@@ -1358,7 +1356,7 @@ namespace ZenvaRex
         {
             // The column index is cast straight to PhoneBookColumnNames, so the enum values must
             // stay 0, 1 and 2 in the same order as the columns. Export also reads columns 0 to 2
-            // by number. Clicking the fax number column does nothing.
+            // through these values. Clicking the fax number column does nothing.
             PhoneBookColumnNames newSortColumn = (PhoneBookColumnNames)e.Column;
             // special case for FaxNumber column, since no one needs to sort
             // a list of fax numbers, and it complicates the sorting flipping between
@@ -1613,7 +1611,7 @@ namespace ZenvaRex
 
                 if ( dialogResult == DialogResult.OK )
                 {
-                    System.IO.FileStream stream = exportPB.FilePath;
+                    System.IO.FileStream stream = exportPB.ExportFileStream;
 
                     WritePhoneBookEntriesToFile( stream );
                 }
@@ -1640,9 +1638,8 @@ namespace ZenvaRex
 
             foreach ( ListViewItem item in lstPhoneBook.Items )
             {
-                speedDialNum = item.SubItems[ 0 ].Text;
-                name = item.SubItems[ 1 ].Text;
-                faxNumberOrGroupInfo = ( item.SubItems[ 2 ].Text );
+                speedDialNum = item.SubItems[(int)PhoneBookColumnNames.IdNumber].Text;
+                name = item.SubItems[(int)PhoneBookColumnNames.ContactName].Text;
                 entryTag = (TagEntryInfo)item.Tag;
 
                 if ( entryTag.GroupInfo.IsGroup )
@@ -1651,7 +1648,7 @@ namespace ZenvaRex
                 }
                 else
                 {
-                    faxNumberOrGroupInfo = item.SubItems[ 2 ].Text;
+                    faxNumberOrGroupInfo = item.SubItems[(int)PhoneBookColumnNames.FaxNumber].Text;
                 }
 
                 // Each row is written with every field in double quotes, and the last field is the
@@ -1803,16 +1800,14 @@ namespace ZenvaRex
 
         private void PrintFaxPhoneBookControl(System.Drawing.Printing.PrintPageEventArgs e)
         {
-            bool morePagesToPrint = false;
-
             Com.HP.App.HPAppTools.ListViewPrinter printer = new Com.HP.App.HPAppTools.ListViewPrinter( lstPhoneBook, this.printDocument,
                 this.listViewRowCount, "", e, this.currentPrinterLineLocation );
 
-            morePagesToPrint = printer.DrawListView();
+            bool done = printer.DrawListView();
 
             // listViewRowCount and currentPrinterLineLocation carry state between PrintPage calls
             // for the same document.
-            if (morePagesToPrint)
+            if (done)
             {
                 this.listViewRowCount = 0;
                 this.currentPrinterLineLocation = printer.currentPrinterLineLocation;

@@ -66,7 +66,7 @@ namespace ZenvaRex
             {
                 // Column 0 holds the row number shown to the user, so the source box is prefilled
                 // with it.
-                moveRowFromTextBox.Text = selectedEntry.SubItems[0].Text;
+                moveRowFromTextBox.Text = selectedEntry.SubItems[(int)PhoneBookColumnNames.IdNumber].Text;
             }
 
             // set the initial focus on moveRowFromTextBox.
@@ -298,17 +298,17 @@ namespace ZenvaRex
                     string phoneNum = String.Empty;
                     // Column 2 is treated as the phone number. A row counts as empty only when it
                     // is not a group and this text is empty.
-                    if (foundItem.SubItems[2].Text != null && !foundItem.SubItems[2].Text.Equals(String.Empty))
+                    if (foundItem.SubItems[(int)PhoneBookColumnNames.FaxNumber].Text != null && !foundItem.SubItems[(int)PhoneBookColumnNames.FaxNumber].Text.Equals(String.Empty))
                     {
-                        phoneNum = foundItem.SubItems[2].Text;
+                        phoneNum = foundItem.SubItems[(int)PhoneBookColumnNames.FaxNumber].Text;
                     }
 
                     // The source must hold something to move: either a group or a contact with a
                     // number.
                     if (!isGroup && phoneNum.Equals(String.Empty))
                     {
-                        string str = _resourceMgr.GetString("res_fax_pb_entry_empty_msg");
-                        OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), str, OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
+                        string message = _resourceMgr.GetString("res_fax_pb_entry_empty_msg");
+                        OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), message, OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
                         // set the focus
                         moveRowFromTextBox.Focus();
                         // Selecting the text lets the user type a new row number over it.
@@ -317,15 +317,15 @@ namespace ZenvaRex
                     }
 
                     // scuccessfully get the location where to move
-                    _moveFromID = foundItem.SubItems[0].Text;
+                    _moveFromID = foundItem.SubItems[(int)PhoneBookColumnNames.IdNumber].Text;
                 }
                 catch (Exception ex)
                 {
                     // Any failure above, including a Tag that is not a TagEntryInfo, is reported
                     // as an invalid row number.
                     HPDebug.DebugOutput.WriteLine("FaxPhoneBookMoveEntry.OKButton_Click(), invalid entry in movefrom text box: {0}", 1, ex.Message);
-                    string str = _resourceMgr.GetString("res_fax_pb_entry_valid_number_msg");
-                    OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), str, OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
+                    string message = _resourceMgr.GetString("res_fax_pb_entry_valid_number_msg");
+                    OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), message, OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
                     // set the focus
                     moveRowFromTextBox.Focus();
                     moveRowFromTextBox.SelectAll();
@@ -334,8 +334,8 @@ namespace ZenvaRex
             }
             else
             {
-                string str = _resourceMgr.GetString("res_fax_pb_entry_valid_number_msg");
-                OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), str, OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
+                string message = _resourceMgr.GetString("res_fax_pb_entry_valid_number_msg");
+                OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), message, OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
                 // set the focus
                 moveRowFromTextBox.Focus();
                 // The box is empty, so there is nothing to select and only focus is set.
@@ -356,17 +356,17 @@ namespace ZenvaRex
 
                     bool isGroup = tagInfo.GroupInfo.IsGroup;
                     string phoneNum = String.Empty;
-                    if (foundItem.SubItems[2].Text != null && !foundItem.SubItems[2].Text.Equals(String.Empty))
+                    if (foundItem.SubItems[(int)PhoneBookColumnNames.FaxNumber].Text != null && !foundItem.SubItems[(int)PhoneBookColumnNames.FaxNumber].Text.Equals(String.Empty))
                     {
-                        phoneNum = foundItem.SubItems[2].Text;
+                        phoneNum = foundItem.SubItems[(int)PhoneBookColumnNames.FaxNumber].Text;
                     }
 
                     // This reverses the source check: the target must be an empty row, so a group
                     // or a numbered contact is refused.
                     if (isGroup || !phoneNum.Equals(String.Empty))
                     {
-                        string str = _resourceMgr.GetString("res_fax_pb_entry_existing_msg");
-                        OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), str, OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
+                        string message = _resourceMgr.GetString("res_fax_pb_entry_existing_msg");
+                        OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), message, OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
                         // set the focus
                         moveRowToTextBox.Focus();
                         moveRowToTextBox.SelectAll();
@@ -375,7 +375,7 @@ namespace ZenvaRex
 
                     // succuessful get the location
 
-                    _moveToID = foundItem.SubItems[0].Text;
+                    _moveToID = foundItem.SubItems[(int)PhoneBookColumnNames.IdNumber].Text;
 
                     // Setting DialogResult on a modal form closes it. This is the only success
                     // path when a specific row is chosen.
@@ -385,8 +385,8 @@ namespace ZenvaRex
                 catch (Exception ex)
                 {
                     HPDebug.DebugOutput.WriteLine("FaxPhoneBookMoveEntry.OKButton_Click(), invalid entry in movefrom text box: {0}", 1, ex.Message);
-                    string str = _resourceMgr.GetString("res_fax_pb_entry_valid_number_msg");
-                    OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), str, OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
+                    string message = _resourceMgr.GetString("res_fax_pb_entry_valid_number_msg");
+                    OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), message, OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
                     // set the focus
                     moveRowToTextBox.Focus();
                     moveRowToTextBox.SelectAll();
@@ -399,8 +399,8 @@ namespace ZenvaRex
                 // catches that radio with nothing typed.
                 if (moveRowToTextBox.Enabled && moveRowToTextBox.Text.Equals(String.Empty))
                 {
-                    string str = _resourceMgr.GetString("res_fax_pb_entry_valid_number_msg");
-                    OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), str, OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
+                    string message = _resourceMgr.GetString("res_fax_pb_entry_valid_number_msg");
+                    OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), message, OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
                     // set the focus
                     moveRowToTextBox.Focus();
                     return;
@@ -408,15 +408,15 @@ namespace ZenvaRex
 
                 // The source row is known to be non-empty at this point, so the empty row found
                 // here is never the source. With every row in use the dialog stays open.
-                ListViewItem EmptyRow = FindNextEmptyRow();
-                if (EmptyRow == null)
+                ListViewItem emptyRow = FindNextEmptyRow();
+                if (emptyRow == null)
                 {
-                    string str = _resourceMgr.GetString("res_fax_pb_no_empty_entry_msg");
-                    OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), str, OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
+                    string message = _resourceMgr.GetString("res_fax_pb_no_empty_entry_msg");
+                    OOVMessageBox.Show(_resourceMgr.GetString("res_HPToolboxFX"), message, OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
                     return;
                 }
 
-                _moveToID = EmptyRow.SubItems[0].Text;
+                _moveToID = emptyRow.SubItems[(int)PhoneBookColumnNames.IdNumber].Text;
 
                 DialogResult = DialogResult.OK;
             }
@@ -430,7 +430,7 @@ namespace ZenvaRex
             int number = int.Parse(speedDialNum);
             foreach (ListViewItem item in table.Items)
             {
-                if (int.Parse(item.SubItems[0].Text) == number)
+                if (int.Parse(item.SubItems[(int)PhoneBookColumnNames.IdNumber].Text) == number)
                 {
                     return item;
                 }
@@ -449,9 +449,9 @@ namespace ZenvaRex
                 TagEntryInfo tagInfo = (TagEntryInfo)item.Tag;
                 bool isGroup = tagInfo.GroupInfo.IsGroup;
                 string phoneNum = string.Empty;
-                if (item.SubItems[2].Text != null && !item.SubItems[2].Text.Equals(String.Empty))
+                if (item.SubItems[(int)PhoneBookColumnNames.FaxNumber].Text != null && !item.SubItems[(int)PhoneBookColumnNames.FaxNumber].Text.Equals(String.Empty))
                 {
-                    phoneNum = item.SubItems[2].Text;
+                    phoneNum = item.SubItems[(int)PhoneBookColumnNames.FaxNumber].Text;
                 }
 
                 if (!isGroup && phoneNum.Equals(String.Empty))

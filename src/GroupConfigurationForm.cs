@@ -58,7 +58,7 @@ namespace ZenvaRex
             _resourceMgr = resourceMgr;
             // Columns of a phone-book row: 0 is the speed-dial number, 1 the name, 2 the phone
             // number. The row must have all three.
-            txtBoxGroupName.Text = destinationEntry.SubItems[1].Text;
+            txtBoxGroupName.Text = destinationEntry.SubItems[(int)PhoneBookColumnNames.ContactName].Text;
             // MaxLength limits typing only. Text already assigned from the entry is not shortened
             // by it.
             txtBoxGroupName.MaxLength = 16;
@@ -101,7 +101,7 @@ namespace ZenvaRex
             this.Text = resourceMgr.GetString("res_fax_pb_group_window_title");
             this.AccessibleName = resourceMgr.GetString("res_fax_pb_group_window_title");
 
-            string phoneBookGroupLabel = string.Format(resourceMgr.GetString("res_fax_pb_group_title_for_sd_num"), currentItem.SubItems[0].Text);
+            string phoneBookGroupLabel = string.Format(resourceMgr.GetString("res_fax_pb_group_title_for_sd_num"), currentItem.SubItems[(int)PhoneBookColumnNames.IdNumber].Text);
 			
             lblPhoneBookGroup.Text = phoneBookGroupLabel;
             lblPhoneBookGroup.AccessibleName = phoneBookGroupLabel;
@@ -140,22 +140,22 @@ namespace ZenvaRex
             if (entries != null)
             {
                 int groupEntriesIndex = 0;
-                int[] __groupEntries = null;
+                int[] groupEntries = null;
                 for (int i = 0; i < entries.Count; i++)
                 {
                     ListViewItem currentItem = entries[i];
                     TagEntryInfo entryInfo = (TagEntryInfo)currentItem.Tag;
-                    string entryName = currentItem.SubItems[1].Text;
-                    string entryNumber = currentItem.SubItems[2].Text;
+                    string entryName = currentItem.SubItems[(int)PhoneBookColumnNames.ContactName].Text;
+                    string entryNumber = currentItem.SubItems[(int)PhoneBookColumnNames.FaxNumber].Text;
 
                     if (!entryInfo.GroupInfo.IsGroup && !entryName.Equals(string.Empty) && !entryNumber.Equals(string.Empty))
                     {
-                        __groupEntries = GrowGroupEntryArrayByOne(__groupEntries);
-                        __groupEntries[groupEntriesIndex] = int.Parse(currentItem.SubItems[0].Text);
+                        groupEntries = GrowGroupEntryArrayByOne(groupEntries);
+                        groupEntries[groupEntriesIndex] = int.Parse(currentItem.SubItems[(int)PhoneBookColumnNames.IdNumber].Text);
                         groupEntriesIndex++;
                     }
                 }
-                return __groupEntries;
+                return groupEntries;
             }
             return null;
         }
@@ -200,16 +200,16 @@ namespace ZenvaRex
             {
                 TagEntryInfo entryInfo = (TagEntryInfo)currentItem.Tag;
                 bool isGroup = entryInfo.GroupInfo.IsGroup;
-                string speedDial = currentItem.SubItems[0].Text;
+                string speedDial = currentItem.SubItems[(int)PhoneBookColumnNames.IdNumber].Text;
                 string name = string.Empty;
-                if (currentItem.SubItems[1].Text != null && !currentItem.SubItems[1].Text.Equals(string.Empty))
+                if (currentItem.SubItems[(int)PhoneBookColumnNames.ContactName].Text != null && !currentItem.SubItems[(int)PhoneBookColumnNames.ContactName].Text.Equals(string.Empty))
                 {
-                    name = currentItem.SubItems[1].Text;
+                    name = currentItem.SubItems[(int)PhoneBookColumnNames.ContactName].Text;
                 }
                 string number = string.Empty;
-                if (currentItem.SubItems[2].Text != null && !currentItem.SubItems[2].Text.Equals(string.Empty))
+                if (currentItem.SubItems[(int)PhoneBookColumnNames.FaxNumber].Text != null && !currentItem.SubItems[(int)PhoneBookColumnNames.FaxNumber].Text.Equals(string.Empty))
                 {
-                    number = currentItem.SubItems[2].Text;
+                    number = currentItem.SubItems[(int)PhoneBookColumnNames.FaxNumber].Text;
                 }
                 
                 //If the item is not a group, is not in the current groupEntry list, and has a name
@@ -248,17 +248,17 @@ namespace ZenvaRex
             // _groupEntries.
             if (groupEntries != null)
             {
-                foreach (int currentItem in groupEntries)
+                foreach (int entryNum in groupEntries)
                 {
-                    ListViewItem entry = GetPhoneBookEntry(currentItem, lstPhoneBook);
+                    ListViewItem entry = GetPhoneBookEntry(entryNum, lstPhoneBook);
                     
                     if (entry != null)
                     {
-                        ListViewItem item = new ListViewItem(entry.SubItems[0].Text);
+                        ListViewItem item = new ListViewItem(entry.SubItems[(int)PhoneBookColumnNames.IdNumber].Text);
                         string name = string.Empty;
-                        if (entry.SubItems[1].Text != null && !entry.SubItems[1].Text.Equals(string.Empty))
+                        if (entry.SubItems[(int)PhoneBookColumnNames.ContactName].Text != null && !entry.SubItems[(int)PhoneBookColumnNames.ContactName].Text.Equals(string.Empty))
                         {
-                            name = entry.SubItems[1].Text;
+                            name = entry.SubItems[(int)PhoneBookColumnNames.ContactName].Text;
                         }
                         item.SubItems.Add(name);
                         lstViewEntriesInGroup.Items.Add(item);
@@ -277,7 +277,7 @@ namespace ZenvaRex
             string entrySpeedDialNum = entryNum.ToString();
             foreach (ListViewItem currentItem in lstPhoneBook.Items)
             {
-                string speedDial = currentItem.SubItems[0].Text;
+                string speedDial = currentItem.SubItems[(int)PhoneBookColumnNames.IdNumber].Text;
                 if (speedDial.Equals(entrySpeedDialNum))
                 {
                     return currentItem;
@@ -451,21 +451,21 @@ namespace ZenvaRex
             }
             else
             {
-                int invalidChar = 0;
+                int invalidCharIndex = 0;
                 if (!AppUtilities.IsValidGeckoCharString(txtBoxGroupName.Text))
                 {
                     // The returned index is used both to quote the character in the message and to
                     // select it in the box.
-                    invalidChar = AppUtilities.FindInvalidGeckoChar(txtBoxGroupName.Text);
+                    invalidCharIndex = AppUtilities.FindInvalidGeckoChar(txtBoxGroupName.Text);
                     string errTitle = _resourceMgr.GetString("res_HPToolboxFX");
                     errStr = _resourceMgr.GetString("res_err_invDialPrefix2") + "\r\n\r\n" +
-                            _resourceMgr.GetString("res_invalid_char") + " " + txtBoxGroupName.Text[invalidChar];
+                            _resourceMgr.GetString("res_invalid_char") + " " + txtBoxGroupName.Text[invalidCharIndex];
                     OOVMessageBox.Show(errTitle,
                                         errStr,
                                         OOVMessageBoxButtons.OK,
                                         OOVMessageBoxImageType.Information);
                     txtBoxGroupName.Focus();
-                    txtBoxGroupName.Select(invalidChar, 1);
+                    txtBoxGroupName.Select(invalidCharIndex, 1);
                     this.DialogResult = DialogResult.None;
                     return;
                 }

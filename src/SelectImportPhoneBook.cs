@@ -745,9 +745,9 @@ namespace ZenvaRex {
         private void btnHelp_Click(object sender, System.EventArgs e) {
             // _theDevice is only set by the device constructor and is null when the parameterless
             // one was used.
-            DocumentationList _docList = new DocumentationList(_theDevice);
-            string filePath = _docList.GetDocumentFileName();
-            string topicLink = _docList.GetTopicLink("ImportFaxPhoneBook"); 
+            DocumentationList docList = new DocumentationList(_theDevice);
+            string filePath = docList.GetDocumentFileName();
+            string topicLink = docList.GetTopicLink("ImportFaxPhoneBook"); 
         
             if(filePath != null && topicLink != null) {
                 // Help opens only when both the help file and the topic resolve. Otherwise the

@@ -114,8 +114,8 @@ namespace ZenvaRex.Tests
                     TestHost.Get<Button>(form, "btnOk").PerformClick();
                 });
                 Assert.Equal(DialogResult.OK, result);
-                Assert.Equal(file + ".csv", export.FilePath.Name);
-                export.FilePath.Close();
+                Assert.Equal(file + ".csv", export.ExportFileStream.Name);
+                export.ExportFileStream.Close();
                 Assert.True(File.Exists(file + ".csv"));
             }
         }
@@ -138,7 +138,7 @@ namespace ZenvaRex.Tests
                     TestHost.Get<Button>(form, "btnBack").PerformClick();
                 });
                 Assert.Equal(DialogResult.Retry, result);
-                Assert.Null(export.FilePath);
+                Assert.Null(export.ExportFileStream);
             }
         }
     }
