@@ -227,7 +227,7 @@ namespace ZenvaRex
             _email_config.SmtpInfo.SmtpPassword = this.textBoxPassword.Text;
 
             _email_config.EmailFromAddressInfo.FromAddress = this.textBoxEmailAddress.Text;
-            _email_config.EmailFromAddressInfo.FromAlias = this.textBoxDisplayName.Text; ;
+            _email_config.EmailFromAddressInfo.FromAlias = this.textBoxDisplayName.Text;
 
             _email_config.EmailInfo.PreventUserReplyTo = !this.ckbAllowDefaultReply.Checked;
             _email_config.EmailInfo.DefaultSubject = textBoxDefaultSubject.Text;

@@ -296,7 +296,7 @@ namespace ZenvaRex
     void Init()
     {
       _error = null;
-      StaticTree.Phx _staticTree = (StaticTree.Phx)AppUtilities.GetStaticTreeObject(_theDevice, -1, ref _error);
+      AppUtilities.GetStaticTreeObject(_theDevice, -1, ref _error);
 
       // The controls are locked and the fetch starts only when the static tree was read without
       // error. Otherwise the page stays empty.
@@ -401,7 +401,7 @@ namespace ZenvaRex
 
 
     //# GetEmailContacts from the MFP (Requires "GET" access)
-    private void GetEmailContacts(object obj)
+    private void GetEmailContacts(object state)
     {
       _contactList = (EmailContacts)AppUtilities.GetDynamicObject(_theDevice, "EmailContacts", -1, ref _error);
 
@@ -479,10 +479,10 @@ namespace ZenvaRex
     Thread GetEmailContactsThread;
 
     //# Watchdog timer to handle the delay. In this case it is 12 secs.
-    private void WatchDog(object obj)
+    private void WatchDog(object state)
     {
       // The fetch of this load; a refresh puts a later load's fetch in GetEmailContactsThread.
-      Thread getEmailContactsThread = (Thread)obj;
+      Thread getEmailContactsThread = (Thread)state;
 
       using (AutoResetEvent resetEvent = new AutoResetEvent(false))
       {
@@ -583,9 +583,9 @@ namespace ZenvaRex
     void UpdateContact(int index)
     {
       HPDebug.DebugOutput.WriteLine("UpdateContact " + index, 1);
-      using (UpdateEmailContact updateEmailAddress = new UpdateEmailContact(_theDevice, lstEmailContacts, index))
+      using (UpdateEmailContact updateDialog = new UpdateEmailContact(_theDevice, lstEmailContacts, index))
       {
-        if (updateEmailAddress.ShowDialog() == DialogResult.OK)
+        if (updateDialog.ShowDialog() == DialogResult.OK)
         {
           // Apply is enabled only when the dialog returns OK. A cancelled edit leaves the
           // unsaved-changes state as it was.
@@ -630,7 +630,7 @@ namespace ZenvaRex
       if (nrOfChanged != 0)
       {
         _contactList = new EmailContacts();
-        EmailContactsListEntry[] _contactListEntry = new EmailContactsListEntry[nrOfChanged];
+        EmailContactsListEntry[] changedEntries = new EmailContactsListEntry[nrOfChanged];
         
         //Reset count and get the changed items
         nrOfChanged = 0;
@@ -651,11 +651,11 @@ namespace ZenvaRex
             // reaches the device.
             updatedEntry.EmailAddress = emailAddress;
 
-            _contactListEntry[nrOfChanged] = updatedEntry;
+            changedEntries[nrOfChanged] = updatedEntry;
             nrOfChanged++;
           }
         }
-        _contactList.ContactList=_contactListEntry;
+        _contactList.ContactList=changedEntries;
         // MaxContacts is sent along with the partial list of changed entries.
         _contactList.MaxContacts = _maxNrOfContacts;
 
@@ -693,9 +693,9 @@ namespace ZenvaRex
 
       if (freeIndex == -1)// No free entries available so show a message
       {
-        string _title = _resourceMgr.GetString("res_HPToolboxFX");
-        string _message = _resourceMgr.GetString("res_email_contacts_full");
-        OOVMessageBox.Show(_title, _message, OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
+        string title = _resourceMgr.GetString("res_HPToolboxFX");
+        string message = _resourceMgr.GetString("res_email_contacts_full");
+        OOVMessageBox.Show(title, message, OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
       }
       else
       {
@@ -725,9 +725,9 @@ namespace ZenvaRex
         {
           // The index is found in the trimmed text, so the leading spaces are added to it.
           int CharIndex = AppUtilities.FindInvalidGeckoChar(txtContactName.Text.Trim()) + txtContactName.Text.Length - txtContactName.Text.TrimStart().Length;
-          string _title = _resourceMgr.GetString("res_HPToolboxFX");
-          string _message = _resourceMgr.GetString("res_SD_DevStatusInvalidChar") + "\r\n\r\n" + _resourceMgr.GetString("res_invalid_char") +" "+ txtContactName.Text[CharIndex];
-          OOVMessageBox.Show(_title, _message, OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
+          string title = _resourceMgr.GetString("res_HPToolboxFX");
+          string message = _resourceMgr.GetString("res_SD_DevStatusInvalidChar") + "\r\n\r\n" + _resourceMgr.GetString("res_invalid_char") +" "+ txtContactName.Text[CharIndex];
+          OOVMessageBox.Show(title, message, OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Error);
           txtContactName.Select(CharIndex, 1);
           txtContactName.Focus();
           return;
@@ -920,15 +920,14 @@ namespace ZenvaRex
 
     void PrintEmailContactsControl(PrintPageEventArgs e)
     {
-      bool morePagesToPrint = false;
       ListViewPrinter listViewPrinter = new ListViewPrinter(lstEmailContacts, printDocument, listViewRowCount, _resourceMgr.GetString("res_email_contacts_list"), e, currentPrinterLineLocation);
 
       // this page only prints the first three columns
       listViewPrinter.printColumnCount = 3;
 
-      morePagesToPrint = listViewPrinter.DrawListView();
+      bool done = listViewPrinter.DrawListView();
 
-      if (morePagesToPrint)
+      if (done)
       {
         listViewRowCount = 0;
         currentPrinterLineLocation = listViewPrinter.currentPrinterLineLocation;

@@ -72,7 +72,7 @@ namespace ZenvaRex
             if (contactList != null)
             {
                 uint maxContacts = contactList.MaxContacts;
-                EmailContacts out_contacts = new EmailContacts();
+                EmailContacts paddedList = new EmailContacts();
                 // The device receives one slot for every ID from 1 to MaxContacts, and unused
                 // slots go out blank. For example, MaxContacts 3 with input IDs 2 only sends IDs
                 // 1, 2 and 3, with 1 and 3 empty. MaxContacts 0 sends an empty list.
@@ -100,10 +100,10 @@ namespace ZenvaRex
                     entries[oEntry.EntryID - 1].EmailAddress = oEntry.EmailAddress;
                     entries[oEntry.EntryID - 1].Name = oEntry.Name;
                 }
-                out_contacts.ContactList = entries;
+                paddedList.ContactList = entries;
                 // The padded list replaces the input, so it is both the list logged and the list
                 // sent.
-                contactList = out_contacts;
+                contactList = paddedList;
                 foreach(EmailContactsListEntry oEntry in contactList.ContactList)
                 {
                     DebugOutput.WriteLine("Entry: " + oEntry.EntryID + " Name: " + oEntry.Name + " Email: " + oEntry.EmailAddress, 1);

@@ -127,9 +127,8 @@ namespace ZenvaRex
             // with OK before the send ends. The thread is a foreground thread, so the process
             // stays up until the send returns. Success shows nothing; only failures surface, as
             // warnings raised from that thread.
-            ThreadStart myThreadDelegate = new ThreadStart(_sendEmailFunction.SendTestEmail);
-            Thread newExportThread = new Thread(myThreadDelegate);
-            newExportThread.Start();
+            Thread sendThread = new Thread(new ThreadStart(_sendEmailFunction.SendTestEmail));
+            sendThread.Start();
             this.DialogResult = System.Windows.Forms.DialogResult.OK;
         }
 

@@ -166,9 +166,9 @@ namespace ZenvaRex
             {
                 // The index is found in the trimmed text, so the leading spaces are added to it.
                 int indexOfInvalidChar = AppUtilities.FindInvalidGeckoChar(txtName.Text.Trim()) + txtName.Text.Length - txtName.Text.TrimStart().Length;
-                String temp = _resourceMgr.GetString("res_HPToolboxFX");
-                String tempStr = _resourceMgr.GetString("res_SD_DevStatusInvalidChar") + "\r\n\r\n" + _resourceMgr.GetString("res_invalid_char") + " " + txtName.Text[indexOfInvalidChar];
-                OOVMessageBox.Show(temp, tempStr, OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Warning);
+                String title = _resourceMgr.GetString("res_HPToolboxFX");
+                String message = _resourceMgr.GetString("res_SD_DevStatusInvalidChar") + "\r\n\r\n" + _resourceMgr.GetString("res_invalid_char") + " " + txtName.Text[indexOfInvalidChar];
+                OOVMessageBox.Show(title, message, OOVMessageBoxButtons.OK, OOVMessageBoxImageType.Warning);
                 txtName.Select(indexOfInvalidChar, 1);
                 txtName.Focus();
 
