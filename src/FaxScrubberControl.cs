@@ -128,11 +128,11 @@ namespace ZenvaRex {
     /// </summary>
     private void WriteStrings (StringFactory resourceMgr) {
 			
-      //lblMgtSettings
+      //lblManageSettings
       lblManageSettings.Text = resourceMgr.GetString( "res_fax_data_prop_v01" );
       lblManageSettings.AccessibleName = resourceMgr.GetString( "res_fax_data_prop_v01" );
 			
-      //lblApplySent
+      //lblApplyToSentReceived
       lblApplyToSentReceived.Text = resourceMgr.GetString( "res_fax_data_prop_v02_revised" );
       lblApplyToSentReceived.AccessibleName = resourceMgr.GetString( "res_fax_data_prop_v02_revised" );
 			

@@ -84,10 +84,10 @@ namespace ZenvaRex
                 //  - if fax polling is enabled, use polled data for fax log data
                 //  - if fax polling is not enabled, force update because this is the only time
                 //    we will get fax log data unless user refreshes manually
-                bool IsPollingEnabled = _faxLogProcessor.IsFaxLogPollingTurnedOn(_theDevice.DeviceIdentifier);
+                bool isPollingEnabled = _faxLogProcessor.IsFaxLogPollingTurnedOn(_theDevice.DeviceIdentifier);
                 // Without polling this forced read is the only fetch until the user refreshes.
                 // With polling the cached log is used.
-                Hashtable table = _faxLogProcessor.GetFaxLog(_theDevice,!IsPollingEnabled);          
+                Hashtable table = _faxLogProcessor.GetFaxLog(_theDevice,!isPollingEnabled);          
 			
                 _error = _faxLogProcessor.LastError(_theDevice.PortName);
                                     
@@ -145,7 +145,7 @@ namespace ZenvaRex
         public void PopulateDataGrid( Hashtable faxLogEntries)
         {
             DataRow row;
-            string resultCode;
+            string resultText;
 			
             // Hashtable order is unspecified, so row order comes only from the view's Sort.
             // Received entries are skipped and the Type column is never filled.
@@ -155,16 +155,16 @@ namespace ZenvaRex
                 
                 if (entry.SentFaxFlag)
                 {
-                    resultCode = entry.ResultCode;
+                    resultText = entry.ResultCode;
                     
-                    if (string.IsNullOrEmpty(resultCode))
+                    if (string.IsNullOrEmpty(resultText))
                     {
-                        resultCode = string.Empty;
+                        resultText = string.Empty;
                     }
                     else
                     {
                         // The device result code is used as the resource key for the text shown.
-                        resultCode = _resourceMgr.GetString(entry.ResultCode);
+                        resultText = _resourceMgr.GetString(entry.ResultCode);
                     }
                     
                     row["DateTime"] = GetTimeDate(entry.TimeDate);
@@ -173,7 +173,7 @@ namespace ZenvaRex
                     row["JobNumber"] = int.Parse(entry.DeviceFaxLogID);
                     row["FaxNumber"] = entry.FaxNumber;
                     row["Pages"] = entry.NumberOfPages;
-                    row["Result"] = resultCode;
+                    row["Result"] = resultText;
                     
                     this.faxSendLogTable.Rows.Add(row);
                 }
@@ -217,8 +217,7 @@ namespace ZenvaRex
                 return new DateTime(System.DateTime.Today.Ticks);
             }
             
-            DateTime timeDate = new DateTime(sendYear, sendMonth, sendDay, sendHour, sendMinute, sendSeconds);
-            return timeDate;
+            return new DateTime(sendYear, sendMonth, sendDay, sendHour, sendMinute, sendSeconds);
         }
 		
         private void dataFaxSendLog_SizeChanged(object sender, System.EventArgs e)
@@ -234,9 +233,7 @@ namespace ZenvaRex
         private void dataFaxSendLog_MouseUp(object sender, MouseEventArgs e)
         {
             // retrieve the requested column to sort on
-            Point p = new Point(e.X,e.Y);
-
-            DataGrid.HitTestInfo hit = dataFaxSendLog.HitTest(p);
+            DataGrid.HitTestInfo hit = dataFaxSendLog.HitTest(new Point(e.X,e.Y));
             if (hit.Type == DataGrid.HitTestType.ColumnHeader)
             {
                 DataView faxLogView = faxSendLogTable.DefaultView;
@@ -275,8 +272,7 @@ namespace ZenvaRex
 
         private void faxLogView_ListChanged(object sender, ListChangedEventArgs e)
         {
-            string sortOrder = _faxLogView.Sort;
-            PersistenceManager.SetObject(_theDevice.PortName,IFaxConstants.FaxLogSendSortOrder,new PersistedString(sortOrder));
+            PersistenceManager.SetObject(_theDevice.PortName,IFaxConstants.FaxLogSendSortOrder,new PersistedString(_faxLogView.Sort));
         }
 		
         /// <summary>
@@ -286,25 +282,25 @@ namespace ZenvaRex
         private void SetColumnWidths()
         {
             int totalWidth = dataFaxSendLog.Width;
-            int divide = 5;
+            int columnCount = 5;
             if (_hideJobNumber)
             {
-                divide -= 1;
+                columnCount -= 1;
             }
             // Integer split, e.g. width 500 gives 100 per column and widths 96, 97, 96, 97, 96.
             // With the job number hidden it gives 125 each and a zero-width job column.
-            int column_width = (totalWidth / divide);
+            int columnWidth = (totalWidth / columnCount);
 			
             // Column ColumnWidths
-            dateTimeStyle.Width = (column_width - 4);
-            jobNumberStyle.Width = (column_width - 3);
+            dateTimeStyle.Width = (columnWidth - 4);
+            jobNumberStyle.Width = (columnWidth - 3);
             if(_hideJobNumber)
             {
                 jobNumberStyle.Width = 0;
             }
-            faxNumberStyle.Width = (column_width - 4);
-            resultStyle.Width = (column_width - 3);
-            pagesStyle.Width = (column_width - 4);
+            faxNumberStyle.Width = (columnWidth - 4);
+            resultStyle.Width = (columnWidth - 3);
+            pagesStyle.Width = (columnWidth - 4);
         }
 		
         #region IRefreshable Members

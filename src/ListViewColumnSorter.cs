@@ -61,28 +61,28 @@ namespace ZenvaRex
             {
                 // Column 0 is parsed as an int so rows order 1, 2, 10 rather than 1, 10, 2. Text
                 // that is not a whole number throws FormatException.
-                int num1 = int.Parse(listviewX.SubItems[iColumnToSort].Text);
-                int num2 = int.Parse(listviewY.SubItems[iColumnToSort].Text);
+                int numberX = int.Parse(listviewX.SubItems[iColumnToSort].Text);
+                int numberY = int.Parse(listviewY.SubItems[iColumnToSort].Text);
 
-                iResult = ObjectCompare.Compare(num1, num2);
+                iResult = ObjectCompare.Compare(numberX, numberY);
             }
             else
             {
-                string str1 = listviewX.SubItems[iColumnToSort].Text;
-                string str2 = listviewY.SubItems[iColumnToSort].Text;
+                string textX = listviewX.SubItems[iColumnToSort].Text;
+                string textY = listviewY.SubItems[iColumnToSort].Text;
 
                 // This result is discarded when exactly one text is empty. Two empty texts compare
                 // as equal.
-                iResult = ObjectCompare.Compare(str1, str2);
+                iResult = ObjectCompare.Compare(textX, textY);
 
                 // Exactly one of the subitem texts is empty
-                if (!str1.Equals(String.Empty) && str2.Equals(String.Empty))
+                if (!textX.Equals(String.Empty) && textY.Equals(String.Empty))
                 {
                     // This returns before the sort order is applied, so empty cells sort after
                     // filled ones in Ascending, Descending and None alike.
                     return -1;
                 }
-                else if (str1.Equals(String.Empty) && !str2.Equals(String.Empty))
+                else if (textX.Equals(String.Empty) && !textY.Equals(String.Empty))
                 {
                     return 1;
                 }

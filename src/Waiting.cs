@@ -119,13 +119,11 @@ namespace ZenvaRex
 			{
 				if (_pbSetEntries == null)
 				{
-					WaitCallback work_item = new WaitCallback(ReadObject);
-					ThreadPool.QueueUserWorkItem(work_item);
+					ThreadPool.QueueUserWorkItem(new WaitCallback(ReadObject));
 				}
 				else
 				{
-					WaitCallback work_item = new WaitCallback(SetPhoneBook);
-					ThreadPool.QueueUserWorkItem(work_item, _pbSetEntries);
+					ThreadPool.QueueUserWorkItem(new WaitCallback(SetPhoneBook), _pbSetEntries);
 				}
 			}
 			else
@@ -157,8 +155,7 @@ namespace ZenvaRex
 				if (tagInfo.EntryDirty == true)
 				{
 					SpeedDialEntryType dialEntryType = new SpeedDialEntryType();
-					bool isGroup = tagInfo.GroupInfo.IsGroup;
-					if (isGroup == true)
+					if (tagInfo.GroupInfo.IsGroup)
 					{
 						// Get the code so that we can load the current controls
 						// based on which entry is selected
@@ -243,7 +240,7 @@ namespace ZenvaRex
 			get { return _error; }
 		}
 
-		private void ReadObject(object obj)
+		private void ReadObject(object state)
 		{
 			TaskInfo ti = new TaskInfo();
 			object dynObj = null;
@@ -293,8 +290,8 @@ namespace ZenvaRex
 			// Create an event to use in RegisterWaitForSingleObject
 			// that will never be signaled, since it's a wait object
 			// that isn't doing anything different than normal operation
-			ManualResetEvent evtFooBar = new ManualResetEvent(false);
-			ti.Event = evtFooBar;
+			ManualResetEvent waitEvent = new ManualResetEvent(false);
+			ti.Event = waitEvent;
 
 			int timeoutValue = 0; // Default is 30 seconds
 
@@ -310,7 +307,7 @@ namespace ZenvaRex
 			// Register our wait for callback for the event, pass the waithandle
 			// object to and set the timeout to the appropriate value
 			ti.Handle = ThreadPool.RegisterWaitForSingleObject(
-				evtFooBar,
+				waitEvent,
 				new WaitOrTimerCallback(PhoneBookTimeoutProc),
 				ti,
 				timeoutValue,
@@ -362,7 +359,7 @@ namespace ZenvaRex
 			}
 		}
 
-		private void SetPhoneBook(object obj)
+		private void SetPhoneBook(object state)
 		{
 			TaskInfo ti = new TaskInfo();
 			try
@@ -371,7 +368,7 @@ namespace ZenvaRex
 				ti.OtherInfo = "Set Phone Book";
 				RegisterForTimeout(ti);
 				// Get the arguments
-				Hashtable dataTable = (Hashtable)obj;
+				Hashtable dataTable = (Hashtable)state;
 				// Get the data
 				ArrayList pbEntries = (ArrayList)dataTable["Individuals"];
 				ArrayList pbLists = (ArrayList)dataTable["Groups"];
