@@ -21,8 +21,8 @@ namespace ZenvaRex.Tests
         /// <summary>A log entry "Direction|JobID|TimeStamp|Number|Pages|Result".</summary>
         private static FaxLogRecord Record(string entry)
         {
-            string[] f = entry.Split('|');
-            return new FaxLogRecord { Direction = f[0], JobID = f[1], TimeStamp = f[2], RemoteNumber = f[3], Pages = int.Parse(f[4]), Result = f[5] };
+            string[] fields = entry.Split('|');
+            return new FaxLogRecord { Direction = fields[0], JobID = fields[1], TimeStamp = fields[2], RemoteNumber = fields[3], Pages = int.Parse(fields[4]), Result = fields[5] };
         }
 
         private static void WriteLog(TestHost host, params string[] entries)

@@ -163,10 +163,10 @@ namespace Com.HP.App.HPAppTools
         private static string CellText(DataGridColumnStyle column, DataRow row)
         {
             object value = row[column.MappingName];
-            DataGridTextBoxColumn text = column as DataGridTextBoxColumn;
+            DataGridTextBoxColumn textColumn = column as DataGridTextBoxColumn;
             IFormattable formattable = value as IFormattable;
-            if (text != null && formattable != null && !string.IsNullOrEmpty(text.Format))
-                return formattable.ToString(text.Format, text.FormatInfo);
+            if (textColumn != null && formattable != null && !string.IsNullOrEmpty(textColumn.Format))
+                return formattable.ToString(textColumn.Format, textColumn.FormatInfo);
             return value == DBNull.Value ? column.NullText : value.ToString();
         }
     }
