@@ -8,7 +8,6 @@ using System.Net.Mail;
 using System.Threading;
 using Com.HP.App.HPToolkit;
 using Com.HP.App.HPToolkit.HPDevice;
-using Com.HP.App.HPToolkit.Configuration;
 using Com.HP.App.HPAppTools;
 using Com.HP.HPXML;
 using Com.HP.HPXML.PLSXML;

@@ -1,6 +1,5 @@
-// Part of the AppUtilities stand-in, and a stand-in for the vendor configuration tree: the
-// device's static tree is there to read only while the device answers (connected).
-using Com.HP.App.HPToolkit.Configuration;
+// Part of the AppUtilities stand-in: the device's static tree is there to read only while the
+// device answers (connected).
 using Com.HP.App.HPToolkit.HPDevice;
 
 namespace Com.HP.App.HPAppTools
@@ -15,16 +14,7 @@ namespace Com.HP.App.HPAppTools
                 error = NotConnected;
                 return null;
             }
-            return new StaticTree.Phx();
+            return new object();
         }
-    }
-}
-
-namespace Com.HP.App.HPToolkit.Configuration
-{
-    public static class StaticTree
-    {
-        /// <summary>The root of a connected device's static tree.</summary>
-        public class Phx { }
     }
 }
