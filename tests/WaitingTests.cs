@@ -3,7 +3,9 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Com.HP.HPXML.PLSXML;
 using Xunit;
@@ -22,6 +24,9 @@ namespace ZenvaRex.Tests
         {
             return new ListViewItem(new[] { id, name, fax }) { Tag = new TagEntryInfo(dirty, new GroupInfo(members != null, members)) };
         }
+
+        [DllImport("libc")]
+        private static extern int mkfifo(string path, uint mode);
 
         private static void Click(Control control)
         {
@@ -110,10 +115,12 @@ namespace ZenvaRex.Tests
                 // A pipe in place of the stored phone book: the read waits until it is written.
                 string pipe = Path.Combine(host.StateFolder, "FaxPhoneBook.xml");
                 File.Delete(pipe);
-                Process.Start("mkfifo", pipe).WaitForExit();
+                Assert.Equal(0, mkfifo(pipe, Convert.ToUInt32("600", 8)));
                 wait.ShowDialog();
                 Assert.Equal("904", wait.LastError);
-                Process.Start("sh", "-c 'echo \"<FaxPhoneBook/>\" > " + pipe + "'").WaitForExit();
+                // The write waits until the late read opens the pipe (no child process: under Mono a
+                // wait for one can hang for good).
+                Assert.True(Task.Run(() => File.WriteAllText(pipe, "<FaxPhoneBook/>")).Wait(10000), "the read never opened the pipe");
                 Thread.Sleep(1000);
                 // The late answer stays out of the closed dialog (the program also died on its call into the form).
                 Assert.Null(wait.DynamicObject);
