@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using Com.HP.HPXML.PLSXML;
 using Xunit;
@@ -120,7 +119,9 @@ namespace ZenvaRex.Tests
                 Assert.Equal("904", wait.LastError);
                 // The write waits until the late read opens the pipe (no child process: under Mono a
                 // wait for one can hang for good).
-                Assert.True(Task.Run(() => File.WriteAllText(pipe, "<FaxPhoneBook/>")).Wait(10000), "the read never opened the pipe");
+                var write = new Thread(() => File.WriteAllText(pipe, "<FaxPhoneBook/>")) { IsBackground = true };
+                write.Start();
+                Assert.True(write.Join(10000), "the read never opened the pipe");
                 Thread.Sleep(1000);
                 // The late answer stays out of the closed dialog (the program also died on its call into the form).
                 Assert.Null(wait.DynamicObject);
